@@ -1,0 +1,50 @@
+namespace lanlerel.UserControls
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using logic;
+
+	/// <summary>
+	///		ButtomAdRotatorControl 的摘要说明。
+	/// </summary>
+	public class ButtomAdRotatorControl : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.Label lblAdRotatorButtom;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if(!this.IsPostBack)
+			{				
+				lblAdRotatorButtom.Text=Public_Info.GetBody ("首页广告下");
+				if (lblAdRotatorButtom.Text=="")
+					lblAdRotatorButtom.Visible =false;
+				else
+					lblAdRotatorButtom.Visible =true;
+
+			}
+		}
+
+		#region 
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

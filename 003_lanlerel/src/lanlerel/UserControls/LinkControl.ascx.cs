@@ -1,0 +1,49 @@
+namespace lanlerel.UserControls
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using logic;
+
+	/// <summary>
+	///		LinkControl 的摘要说明。
+	/// </summary>
+	public class LinkControl : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.Label lblTextLink;
+		protected System.Web.UI.WebControls.Label lblLogoLink;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if(!this.IsPostBack)
+			{
+				//取出数据
+				logic.Link_Info.GetLink ();
+				this.lblLogoLink.Text =Link_Info.LogoLink;
+				this.lblTextLink.Text =Link_Info.TextLink;
+			}
+		}
+
+		#region 
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,80 @@
+namespace lanlerel.admin.ManagePage
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using System.Data.SqlClient;
+	using GarlaRel.Util;
+	using logic;
+
+	/// <summary>
+	///		XinRiJiZu 的摘要说明。
+	/// </summary>
+	public class XinRiJiZu : System.Web.UI.Page
+	{
+		#region 
+		protected System.Web.UI.WebControls.TextBox txtName;
+		protected System.Web.UI.WebControls.TextBox txtOrder;
+		protected System.Web.UI.WebControls.LinkButton btnOK;
+		protected System.Web.UI.WebControls.CompareValidator CompareValidator1;
+		protected System.Web.UI.WebControls.Label lblTitle;
+		protected System.Web.UI.HtmlControls.HtmlInputHidden content1;
+
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if (!this.Page.IsPostBack)
+			{
+				if (Request.QueryString["id"]==null)
+					this.ViewState ["id"]="0";
+				else
+					this.ViewState["id"]=Request.QueryString["id"];
+				if (this.ViewState["id"].ToString()!="0")
+				{
+					Note_Group_Info.GetInfo (Convert.ToInt64(this.ViewState["id"].ToString()));
+					this.txtName.Text =Note_Group_Info.GroupName ;
+					this.txtOrder.Text =Note_Group_Info.Orders.ToString ();
+					this.content1.Value =Note_Group_Info.ReadMe  ;
+				}
+			}
+		}
+
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void btnOK_Click(object sender, System.EventArgs e)
+		{
+			if (this.ViewState["id"].ToString()!="0")
+				Note_Group_Info.update(this.ViewState["id"].ToString(),this.txtName.Text.Trim ()
+					,this.content1.Value.ToString (),this.txtOrder.Text.Trim ());
+			else
+			{
+				Note_Group_Info.insert(this.txtName.Text.Trim ()
+					,this.content1.Value.ToString (),this.txtOrder.Text.Trim ());
+				Response.Write("<script language=javascript>alert('添加新组成功!');</script>");
+			}
+			Response.Redirect ("RijiZuGuanLi.aspx?PageNo=1");
+			
+		}
+	}
+}

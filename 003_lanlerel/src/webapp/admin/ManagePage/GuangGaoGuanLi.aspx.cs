@@ -1,0 +1,56 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace lanlerel.admin.ManagePage
+{
+	/// <summary>
+	/// GuangGaoGuanLi 的摘要说明。
+	/// </summary>
+	public class GuangGaoGuanLi : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.TextBox txtTopAd;
+		protected System.Web.UI.WebControls.TextBox txtBottomAd;
+		protected System.Web.UI.WebControls.LinkButton btnOK;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if(this.Page.IsPostBack==false)
+			{
+				this.txtTopAd.Text=logic.Public_Info.GetBody("首页广告上");
+				this.txtBottomAd.Text=logic.Public_Info.GetBody("首页广告下");
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void btnOK_Click(object sender, System.EventArgs e)
+		{
+			logic.Public_Info.SetBody(this.txtTopAd.Text.Trim(),"首页广告上");
+			logic.Public_Info.SetBody(this.txtBottomAd.Text.Trim(),"首页广告下");	
+		}
+	}
+}
