@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using lanlerel.logic;
+using logic;
 using System.Data.SqlClient;
 
 namespace lanlerel
@@ -24,7 +24,7 @@ namespace lanlerel
             // 在此处放置初始化页的用户代码
             if(!IsPostBack)
             {
-                Response.Write(Title.PrintTitle("错误提示!"));
+                Response.Write(lanlerel.Title.PrintTitle("错误提示!"));
                 if(Request.QueryString["ErrorUrl"] !=null) 
                     lblErrorUrl.Text=Request.QueryString["ErrorUrl"];
                 if(Request.QueryString["ErrorMsg"] !=null) 

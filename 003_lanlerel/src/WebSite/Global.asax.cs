@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Web;
 using System.Web.SessionState;
-using lanlerel.logic;
+using logic;
 
 
 namespace lanlerel

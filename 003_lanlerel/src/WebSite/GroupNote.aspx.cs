@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using lanlerel.logic;
+using logic;
 using lanlerel.UserControls;
 namespace lanlerel
 {
@@ -25,8 +25,8 @@ namespace lanlerel
                 if(Request.QueryString["NoteGroupID"]==null) Group_id = 1;
                 else Group_id = System.Convert.ToInt32(Request.QueryString["NoteGroupID"]);
 
-                lanlerel.logic.Note_Group_Info.GetInfo(Group_id);
-                Response.Write(Title.PrintTitle("心情日记-"+lanlerel.logic.Note_Group_Info.GroupName));
+                logic.Note_Group_Info.GetInfo(Group_id);
+                Response.Write(lanlerel.Title.PrintTitle("心情日记-"+logic.Note_Group_Info.GroupName));
 
                 long CurrentPage;
                 if(Request.QueryString["Page"] == null)  CurrentPage=1;

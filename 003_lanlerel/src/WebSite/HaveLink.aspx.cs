@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using lanlerel.logic;
+using logic;
 
 namespace lanlerel
 {
@@ -111,7 +111,7 @@ namespace lanlerel
         {
             if(!CheckDataNewLink()) return;
             
-            if(lanlerel.logic.NewLink_Info.AddNewLink(txtName.Text,txtReadMe.Text,txtUrl.Text,
+            if(logic.NewLink_Info.AddNewLink(txtName.Text,txtReadMe.Text,txtUrl.Text,
                 txtLogo.Text,System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtPwd.Text,"md5"),
                 txtEmail.Text,txtQQ.Text))
                 lblResult.Text="<br><br>提交数据成功!等待管理员批准!<br>可能要一周的时间!<br><h3>请不要重复提交！</h3>";
@@ -175,12 +175,12 @@ namespace lanlerel
                 Response.Write("<script language=javascript>alert('原密码不能为空!');</script>");
                 return false;
             }
-            else if(!lanlerel.logic.Link_Info.GetLinkByName(txtModityName.Text))
+            else if(!logic.Link_Info.GetLinkByName(txtModityName.Text))
             {
                 Response.Write("<script language=javascript>alert('站名不存在!');</script>");
                 return false;
             }
-            else if(pwd!=lanlerel.logic.Link_Info.LinkPassword)
+            else if(pwd!=logic.Link_Info.LinkPassword)
             {
                 Response.Write("<script language=javascript>alert('您输入的原始密码有误!');</script>");
                 return false;

@@ -26,7 +26,7 @@ namespace lanlerel
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			Response.Write(Title.PrintTitle("软件下载"));
+			Response.Write(lanlerel.Title.PrintTitle("软件下载"));
 
 	
 			if(!IsPostBack) 

@@ -26,7 +26,7 @@ namespace lanlerel
 				else
 				{
 					logic.UserPage_Info.GetInfo(Request.QueryString["id"] );
-					Response.Write(Title.PrintTitle(logic.UserPage_Info.UserPage_Title ));
+					Response.Write(lanlerel.Title.PrintTitle(logic.UserPage_Info.UserPage_Title ));
 					lblBody.Text =logic.UserPage_Info.UserPage_Body;
 				}
 			}

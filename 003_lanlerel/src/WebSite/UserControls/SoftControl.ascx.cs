@@ -20,7 +20,7 @@ namespace lanlerel.UserControls
         {
             if(!this.IsPostBack) 
             {
-                lblNewNimeSoft.Text = lanlerel.logic.Soft_Info.NewNineSoft(9);
+                lblNewNimeSoft.Text = logic.Soft_Info.NewNineSoft(9);
             }
         }
         #endregion

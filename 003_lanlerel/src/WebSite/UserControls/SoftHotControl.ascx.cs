@@ -18,7 +18,7 @@ namespace lanlerel.UserControls
         {
             if(!this.IsPostBack) 
             {
-                lblHot.Text = lanlerel.logic.Soft_Info.HotSoft(System.Convert.ToInt32(lanlerel.logic.Public_Info.GetBody("软件下载热点数")));
+                lblHot.Text = logic.Soft_Info.HotSoft(System.Convert.ToInt32(logic.Public_Info.GetBody("软件下载热点数")));
             }
         }
 		#endregion

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Security;
-using lanlerel.logic;
+using logic;
 
 
 namespace lanlerel.UserControls

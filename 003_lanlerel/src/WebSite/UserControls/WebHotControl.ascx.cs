@@ -18,8 +18,8 @@ namespace lanlerel.UserControls
         {
             if(!this.IsPostBack) 
             {
-                lblHot.Text=lanlerel.logic.Note_Info.HotNote(Convert.ToInt32(lanlerel.logic.Public_Info.GetBody("首页日记热点数")))+
-                    lanlerel.logic.Soft_Info.HotSoft(Convert.ToInt32(lanlerel.logic.Public_Info.GetBody("首页软件热点数")));
+                lblHot.Text=logic.Note_Info.HotNote(Convert.ToInt32(logic.Public_Info.GetBody("首页日记热点数")))+
+                    logic.Soft_Info.HotSoft(Convert.ToInt32(logic.Public_Info.GetBody("首页软件热点数")));
             }
         }
 		#endregion

@@ -26,11 +26,11 @@ namespace lanlerel.UserControls
         {
             if(!this.IsPostBack) 
             {
-                lblYourIE.Text= lanlerel.logic.Web_Public.GetIE(Request.UserAgent);
-                lblYourOS.Text= lanlerel.logic.Web_Public.GetOS(Request.UserAgent);
+                lblYourIE.Text= logic.Web_Public.GetIE(Request.UserAgent);
+                lblYourOS.Text= logic.Web_Public.GetOS(Request.UserAgent);
                 lblYourIP.Text=this.Request.UserHostAddress;
                 lblOneLine.Text=Convert.ToString(Application["online"]);
-                lblHightOnline.Text= lanlerel.logic.Public_Info.GetBody("最高在线");
+                lblHightOnline.Text= logic.Public_Info.GetBody("最高在线");
                 lblTotal.Text=Convert.ToString(Application["Total"]);
             }
         }

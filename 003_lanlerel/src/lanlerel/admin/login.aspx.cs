@@ -24,7 +24,7 @@ namespace lanlerel.admin
 		{
 			if (!this.Page.IsPostBack) 
 			{
-				Response.Write(logic.Title.PrintTitle("管理登录"));
+				Response.Write(lanlerel.Title.PrintTitle("管理登录"));
 				this.lblWebName.Text=logic.Public_Info.GetBody("本站名称");
 				this.lblYanZhengMa.Text=logic.Web_Public.YanZhengMa(Convert.ToByte(logic.Public_Info.GetBody("验证码长度")));
 			}

@@ -5,7 +5,6 @@ namespace lanlerel.admin.ManagePage
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
-	using GarlaRel.Util;
 	using logic;
 
 	/// <summary>
