@@ -110,7 +110,8 @@ CREATE TABLE UserPage_Info (
 )
 GO
 
--- Seed: every setting the site reads with Public_Info.GetBody, and one administrator (admin / admin, MD5 upper-case hex).
+-- Seed: every setting the site reads with Public_Info.GetBody, one administrator (admin / admin, MD5 upper-case hex)
+-- and a menu to the public pages.
 INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'外脚本', N'')
 INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'head脚本', N'')
 INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'body脚本', N'')
@@ -137,5 +138,11 @@ INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页日记热点�
 INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页软件热点数', N'9')
 INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'软件下载热点数', N'10')
 INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'心情日记热点数', N'10')
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'首页', N'index.aspx', 1)
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'个人简历', N'JianLi.aspx', 2)
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'心情日记', N'Note.aspx', 3)
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'软件下载', N'Soft.aspx', 4)
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'给我留言', N'Message.aspx', 5)
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'友情链接', N'HaveLink.aspx', 6)
 INSERT INTO Admin_Info (Admin_UserName, Admin_Password, Admin_ReadMe) VALUES (N'admin', N'21232F297A57A5A743894A0E4A801FC3', N'站长')
 GO

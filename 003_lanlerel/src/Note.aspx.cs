@@ -33,7 +33,7 @@ namespace lanlerel
 				{
 					tr=new TableRow();
 					tc=new TableCell();
-					oneGroup=(lanlerel.UserControls.NoteGroupControl)LoadControl("UserControls\\NoteGroupControl.ascx");
+					oneGroup=(lanlerel.UserControls.NoteGroupControl)LoadControl("UserControls/NoteGroupControl.ascx");
 					oneGroup.Show(Convert.ToInt64(groupID));
 					tc.Controls.Add(oneGroup);
 					tr.Cells.Add(tc);

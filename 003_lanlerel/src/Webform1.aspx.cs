@@ -44,7 +44,7 @@ namespace lanlerel
 					//为最新版面表格添加子行
 					tr=new TableRow();
 					tc=new TableCell();
-					oneBoard=(lanlerel.UserControls.NewBanMianControl)LoadControl("UserControls\\NewBanMiancontrol.ascx");
+					oneBoard=(lanlerel.UserControls.NewBanMianControl)LoadControl("UserControls/NewBanMianControl.ascx");
 					oneBoard.ShowInfo(Board_Name,Board_Body);
 					tc.Controls.Add(oneBoard);
 					tr.Cells.Add(tc);
@@ -65,7 +65,7 @@ namespace lanlerel
 					//为最新版面表格添加子行
 					tr=new TableRow();
 					tc=new TableCell();
-					oneBoard=(lanlerel.UserControls.NewBanMianControl)LoadControl("UserControls\\NewBanMiancontrol.ascx");
+					oneBoard=(lanlerel.UserControls.NewBanMianControl)LoadControl("UserControls/NewBanMianControl.ascx");
 					oneBoard.ShowInfo(Board_Name,Board_Body);
 					tc.Controls.Add(oneBoard);
 					tr.Cells.Add(tc);
@@ -88,7 +88,7 @@ namespace lanlerel
 					tr=new TableRow();
 					tc=new TableCell();
 					lanlerel.UserControls.NewLanMuControl oneBoard_2;
-					oneBoard_2=(lanlerel.UserControls.NewLanMuControl)LoadControl("UserControls\\NewLanMuControl.ascx");
+					oneBoard_2=(lanlerel.UserControls.NewLanMuControl)LoadControl("UserControls/NewLanMuControl.ascx");
 					oneBoard_2.ShowInfo(Board_Name,Board_Body);
 					tc.Controls.Add(oneBoard_2);
 					tr.Cells.Add(tc);

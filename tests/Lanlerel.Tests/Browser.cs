@@ -50,7 +50,7 @@ public sealed class Browser
     Dictionary<string, string> CurrentFields()
     {
         var form = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(Html, @"<input\b[^>]*>", RegexOptions.IgnoreCase))
+        foreach (Match m in Regex.Matches(Html, @"<input\b(?:[^>""']|""[^""]*""|'[^']*')*>", RegexOptions.IgnoreCase))
         {
             string tag = m.Value, name = Attr(tag, "name"), type = (Attr(tag, "type") ?? "text").ToLowerInvariant();
             if (name == null || type is "submit" or "image" or "button" or "reset") continue;

@@ -82,7 +82,7 @@ namespace lanlerel
 				bool light=CurrentPage%2!=0;
 				for(long i= CurrentPage-4;i<=CurrentPage;i++)
 				{
-					PageCode2+="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='soft.aspx?Page="+i+"'>"+i+"</a></FONT></TD>";
+					PageCode2+="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='Soft.aspx?Page="+i+"'>"+i+"</a></FONT></TD>";
 					light=!light;
 				}
 			}
@@ -91,7 +91,7 @@ namespace lanlerel
 				bool light=CurrentPage%2!=0;
 				for(long i= CurrentPage;i%5!=0;i--)
 				{
-					PageCode2="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='soft.aspx?Page="+i+"'>"+i+"</a></FONT></TD>"+PageCode2;
+					PageCode2="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='Soft.aspx?Page="+i+"'>"+i+"</a></FONT></TD>"+PageCode2;
 					light=!light;
 				}
 				long j =CurrentPage+1;
@@ -101,12 +101,12 @@ namespace lanlerel
 					{
 						break;
 					}
-					PageCode2+="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='soft.aspx?Page="+j+"'>"+j+"</a></FONT></TD>";
+					PageCode2+="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='Soft.aspx?Page="+j+"'>"+j+"</a></FONT></TD>";
 					light=!light;
 				}
 				if (CurrentPage!=PageCount)
 				{
-					PageCode2+="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='soft.aspx?Page="+j+"'>"+j+"</a></FONT></TD>";
+					PageCode2+="<TD align='center' bgColor='"+(light?"#66ccff":"#3399ff")+"'><FONT face='宋体'><a href='Soft.aspx?Page="+j+"'>"+j+"</a></FONT></TD>";
 					light=!light;
 				}
 			}

@@ -64,7 +64,7 @@ using WebProvider;namespace logic{
 			//循环显示内容
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
-				re=re+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='Onesoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+Convert.ToString(dr["soft_Name"])+"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
+				re=re+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneSoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+Convert.ToString(dr["soft_Name"])+"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
 			}
 			re=re+"</TABLE>";
 			return re;
@@ -121,7 +121,7 @@ using WebProvider;namespace logic{
 			System.Data.DataTable dt=Database.ExecuteDataTable(sql);
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
-				dtre=dtre+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='Onesoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+ Convert.ToString(dr["soft_Name"]) +"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
+				dtre=dtre+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneSoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+ Convert.ToString(dr["soft_Name"]) +"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
 			}
 			if (dtre=="")
 				return "";

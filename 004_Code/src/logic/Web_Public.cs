@@ -25,13 +25,13 @@ using WebProvider;namespace logic
 		public static string GetIE(string UserAgent)
 		{//获取用户浏览器
 			string s=UserAgent.Substring(UserAgent.IndexOf(";")+1);
-			return s.Substring(0,s.IndexOf(";"));
+			return s.Split(';',')')[0];
 		}
 		public static string GetOS(string UserAgent)
 		{//获取用户操作系统
 			string s=UserAgent.Substring(UserAgent.IndexOf(";")+1);
 			s=s.Substring(s.IndexOf(";")+1);
-			return s.Substring(0,s.IndexOf(";"));
+			return s.Split(';',')')[0];
 		}
 		public static string YanZhengMa(byte Length)
 		{//获取验证码

@@ -73,7 +73,7 @@ namespace lanlerel.admin.ManagePage
 				Menu_Info.insert(txtName.Text.Trim(),txtUrl.Text.Trim(),txtOrder.Text.Trim());
 				Response.Write("<script language=javascript>alert('添加新菜单成功!');</script>");
 			}
-			Response.Redirect("CanDanGuanLi.aspx?PageNo=1");
+			Response.Redirect("CaiDanGuanLi.aspx?PageNo=1");
 		}
 	}
 }

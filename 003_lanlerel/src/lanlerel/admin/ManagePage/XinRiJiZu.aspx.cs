@@ -72,7 +72,7 @@ namespace lanlerel.admin.ManagePage
 					,this.content1.Value.ToString (),this.txtOrder.Text.Trim ());
 				Response.Write("<script language=javascript>alert('添加新组成功!');</script>");
 			}
-			Response.Redirect ("RijiZuGuanLi.aspx?PageNo=1");
+			Response.Redirect ("RiJiZuGuanLi.aspx?PageNo=1");
 			
 		}
 	}

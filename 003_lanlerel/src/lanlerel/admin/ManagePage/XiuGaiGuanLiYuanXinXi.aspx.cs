@@ -27,7 +27,7 @@ namespace lanlerel.admin.ManagePage
 			if (!this.Page.IsPostBack) 
 			{
 				if (Request.QueryString["id"]==null)
-					Response.Redirect("main.aspx");
+					Response.Redirect("../main.aspx");
 				else
 				{
 					this.ViewState["id"]=Request.QueryString["id"];

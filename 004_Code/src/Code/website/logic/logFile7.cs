@@ -34,7 +34,7 @@ namespace logic
 		public static string MessageTotal()
 		{
 			string s="";
-			string sql="select Count(*) From Message_Info";
+			string sql="select Count(*) From Message_Info where Message_IsShow=1";
 			s=System.Convert.ToString(Database.ExecuteOne(sql));
 			return s;
 		}

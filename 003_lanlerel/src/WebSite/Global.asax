@@ -1,0 +1,1 @@
+<%@ Application Inherits="lanlerel.Global" Language="C#" %>

@@ -1,0 +1,17 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="lanlerel.GroupNote" ContentType="text/html; charset=utf-8" %>
+<%@ Register TagPrefix="uc1" TagName="TopControl" Src="UserControls/TopControl.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="ButtomControl" Src="UserControls/ButtomControl.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="OneGroupNotesControl" Src="UserControls/OneGroupNotesControl.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="NoteHotControl" Src="UserControls/NoteHotControl.ascx" %>
+<body>
+<form id="Form1" method="post" runat="server">
+<uc1:TopControl id="TopControl1" runat="server"></uc1:TopControl>
+<table width="100%" border="0" cellpadding="4">
+	<tr>
+		<td valign="top"><a href="Note.aspx">心情日记</a><uc1:OneGroupNotesControl id="Notes" runat="server"></uc1:OneGroupNotesControl></td>
+		<td valign="top" width="25%"><uc1:NoteHotControl id="NoteHotControl1" runat="server"></uc1:NoteHotControl></td>
+	</tr>
+</table>
+<uc1:ButtomControl id="ButtomControl1" runat="server"></uc1:ButtomControl>
+</form>
+</body>

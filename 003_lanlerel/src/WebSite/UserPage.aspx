@@ -1,0 +1,8 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="lanlerel.UserPage" ContentType="text/html; charset=utf-8" %>
+<%@ Register TagPrefix="uc1" TagName="TopControl" Src="UserControls/TopControl.ascx" %>
+<%@ Register TagPrefix="uc1" TagName="ButtomControl" Src="UserControls/ButtomControl.ascx" %>
+<body>
+<uc1:TopControl id="TopControl1" runat="server"></uc1:TopControl>
+<asp:Label id="lblBody" runat="server"></asp:Label>
+<uc1:ButtomControl id="ButtomControl1" runat="server"></uc1:ButtomControl>
+</body>

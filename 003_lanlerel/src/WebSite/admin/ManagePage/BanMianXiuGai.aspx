@@ -1,0 +1,34 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="lanlerel.admin.ManagePage.BanMianXiuGai" ContentType="text/html; charset=utf-8" %>
+<%@ Register TagPrefix="uc1" TagName="Auditing" Src="../controls/Auditing.ascx" %>
+<html>
+<head><title>版面</title></head>
+<body>
+	<form id="Form1" method="post" runat="server" onsubmit="document.getElementById('content1').value=document.getElementById('txtContent').value;">
+		<uc1:Auditing id="Auditing1" runat="server"></uc1:Auditing>
+		<h3><asp:Label id="lblTitle" runat="server">添加版面</asp:Label></h3>
+		<table cellpadding="3" border="0">
+			<tr>
+				<td align="right">版面名称:</td>
+				<td><asp:TextBox id="txtName" runat="server" Columns="40"></asp:TextBox></td>
+			</tr>
+			<tr>
+				<td align="right">位置:</td>
+				<td><select id="lstAlign" runat="server"><option value="Left">左</option><option value="Center">中</option><option value="Right">右</option></select></td>
+			</tr>
+			<tr>
+				<td align="right">排序:</td>
+				<td><asp:TextBox id="txtOrder" runat="server" Columns="6"></asp:TextBox></td>
+			</tr>
+			<tr>
+				<td align="right" valign="top">内容:</td>
+				<td>
+				<textarea id="txtContent" rows="15" cols="80"></textarea>
+				<input type="hidden" id="content1" runat="server">
+				<script type="text/javascript">document.getElementById('txtContent').value=document.getElementById('content1').value;</script>
+				</td>
+			</tr>
+		</table>
+		<asp:LinkButton id="btnOK" runat="server">确定</asp:LinkButton>
+	</form>
+</body>
+</html>

@@ -1,0 +1,25 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="lanlerel.admin.ManagePage.DuanXinGuanLi" ContentType="text/html; charset=utf-8" %>
+<%@ Register TagPrefix="uc1" TagName="Auditing" Src="../controls/Auditing.ascx" %>
+<html>
+<head><title>短信管理</title></head>
+<body>
+	<form id="Form1" method="post" runat="server">
+		<uc1:Auditing id="Auditing1" runat="server"></uc1:Auditing>
+		<h3>短信管理</h3>
+		<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="3" BorderColor="#99CCFF" BorderWidth="1px">
+			<HeaderStyle Font-Bold="True" BackColor="#99CCFF"></HeaderStyle>
+			<Columns>
+				<asp:BoundColumn DataField="Message_Author" HeaderText="留言人"></asp:BoundColumn>
+				<asp:BoundColumn DataField="Message_Body" HeaderText="内容"></asp:BoundColumn>
+				<asp:BoundColumn DataField="Message_Date" HeaderText="时间"></asp:BoundColumn>
+				<asp:TemplateColumn HeaderText="操作">
+					<ItemTemplate>
+						<asp:LinkButton id="btnDel" runat="server" CommandName="Delete">删除</asp:LinkButton>
+					</ItemTemplate>
+				</asp:TemplateColumn>
+			</Columns>
+		</asp:DataGrid>
+		<asp:Label id="lblPage" runat="server"></asp:Label>
+	</form>
+</body>
+</html>
