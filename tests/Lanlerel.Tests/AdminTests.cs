@@ -113,8 +113,7 @@ public class AdminTests
         await b.PostBack(F(), Target(b.Html, title, "btnEdit"));
         Assert.Equal("?id=" + id, b.Url.Query);
         Assert.Equal("<p>今天</p>", Val(b.Html, "content1"));
-        // content1 as the page's script hands it back from the textarea (Browser reads no '>' inside a value)
-        await b.PostBack(F("txtName", title + "改", "content1", Val(b.Html, "content1")), "btnOK");
+        await b.PostBack(F("txtName", title + "改"), "btnOK");
         Assert.Equal(title + "改|<p>今天</p>", Q($"select Note_Title||'|'||Note_Body from Note_Info where Note_ID={id}"));
 
         await List(b, "RiJiGuanLi.aspx", title + "改");
@@ -166,7 +165,7 @@ public class AdminTests
         await List(b, "RuanJianGuanLi.aspx", name);
         await b.PostBack(F(), Target(b.Html, name, "btnEdit"));
         foreach (var f in fields) Assert.Equal(f.Value, Val(b.Html, f.Key));
-        await b.PostBack(F("txtName", name + "改", "content1", Val(b.Html, "content1")), "btnOK");
+        await b.PostBack(F("txtName", name + "改"), "btnOK");
         Assert.Equal(expected, Q($"select {cols} from Soft_Info where Soft_ID={id} and Soft_Name='{name}改'"));
 
         await List(b, "RuanJianGuanLi.aspx", name + "改");

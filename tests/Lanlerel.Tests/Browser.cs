@@ -21,7 +21,7 @@ public sealed class Browser
 
     public async Task<string> Get(string path)
     {
-        return await Read(await http.GetAsync(path));
+        return await Send(new HttpRequestMessage(HttpMethod.Get, path));
     }
 
     /// Without redirects followed: the response's Location (or null).
@@ -44,7 +44,7 @@ public sealed class Browser
             if (f.Value == null) form.Remove(f.Key); else form[f.Key] = f.Value;
         var action = Regex.Match(Html, @"<form[^>]*action=""([^""]*)""", RegexOptions.IgnoreCase).Groups[1].Value;
         var target = action == "" ? Url : new Uri(Url, WebUtility.HtmlDecode(action));
-        return await Read(await http.PostAsync(target, new FormUrlEncodedContent(form)));
+        return await Send(new HttpRequestMessage(HttpMethod.Post, target) { Content = new FormUrlEncodedContent(form) });
     }
 
     Dictionary<string, string> CurrentFields()
@@ -82,8 +82,11 @@ public sealed class Browser
         return m.Success ? WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "<[^>]+>", "")).Trim() : null;
     }
 
-    async Task<string> Read(HttpResponseMessage r)
+    /// Sends the request with the current page as its Referer, as a browser does, and reads the answer.
+    async Task<string> Send(HttpRequestMessage request)
     {
+        request.Headers.Referrer = Url;
+        var r = await http.SendAsync(request);
         Status = r.StatusCode;
         Url = r.RequestMessage.RequestUri;
         Html = await r.Content.ReadAsStringAsync();

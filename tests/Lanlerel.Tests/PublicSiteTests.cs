@@ -237,19 +237,13 @@ public class PublicSiteTests
     [Fact]
     public async Task Error_page_shows_the_error_and_its_button_goes_back()
     {
-        // The back button returns to the referring page; Browser sends no Referer, so this goes by hand.
-        string back = site.BaseUrl + "Soft.aspx", url = "ErrorInfo.aspx?ErrorUrl=%2FBroken.aspx&ErrorMsg=" + Uri.EscapeDataString("出错了");
-        using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(site.BaseUrl) };
-        var get = new HttpRequestMessage(HttpMethod.Get, url);
-        get.Headers.Referrer = new Uri(back);
-        var html = await (await http.SendAsync(get)).Content.ReadAsStringAsync();
-        Assert.Contains("<span id=\"lblErrorUrl\">/Broken.aspx</span>", html);
-        Assert.Contains("<span id=\"lblErrorMsg\">出错了</span>", html);
-        var form = Regex.Matches(html, @"<input type=""hidden"" name=""(\w+)"" id=""\w+"" value=""([^""]*)""")
-            .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-        form["Button1"] = "返回";
-        var post = await http.PostAsync(url, new FormUrlEncodedContent(form));
-        Assert.Equal(back, post.Headers.Location?.ToString());
+        var b = site.NewBrowser();
+        await b.Get("Soft.aspx");
+        await b.Get("ErrorInfo.aspx?ErrorUrl=%2FBroken.aspx&ErrorMsg=" + Uri.EscapeDataString("出错了"));
+        Assert.Equal("/Broken.aspx", b.TextOf("lblErrorUrl"));
+        Assert.Equal("出错了", b.TextOf("lblErrorMsg"));
+        await b.PostBack(F("Button1", "返回"));
+        Assert.EndsWith("/Soft.aspx", b.Url.AbsolutePath);
     }
 
     [Fact]
