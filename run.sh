@@ -6,6 +6,7 @@
 # default .data: the SQLite file lanlerel.db and nginx's files).
 set -e
 cd "$(dirname "$0")"
+export PATH="$PATH:/usr/sbin"
 PORT="${LANLEREL_PORT:-8080}"
 FCGI_PORT="${LANLEREL_FCGI_PORT:-9081}"
 DATA="$(mkdir -p "${LANLEREL_DATA:-.data}" && cd "${LANLEREL_DATA:-.data}" && pwd)"
