@@ -112,37 +112,37 @@ GO
 
 -- Seed: every setting the site reads with Public_Info.GetBody, one administrator (admin / admin, MD5 upper-case hex)
 -- and a menu to the public pages.
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'外脚本', N'')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'head脚本', N'')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'body脚本', N'')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'本站名称', N'蓝乐儿的个人主页')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'站点关键字', N'个人主页,心情日记,软件下载')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'本站网址', N'http://localhost/')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'本站LOGO', N'images/logo.gif')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'徽标', N'images/logo.gif')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'链接提示', N'欢迎交换友情链接')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'站长信箱', N'webmaster@localhost')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'站长照片', N'images/photo.gif')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'公告', N'欢迎光临本站!')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'版权', N'Copyright lanlerel')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页广告上', N'')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页广告下', N'')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'总访问量', N'0')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'最高在线', N'0')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'每页显示留言数', N'10')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'每页显示日记数', N'10')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'每页显示软件数', N'10')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'后台每页记录数', N'10')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'验证码长度', N'4')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页日记热点数', N'9')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页软件热点数', N'9')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'软件下载热点数', N'10')
-INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'心情日记热点数', N'10')
-INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'首页', N'index.aspx', 1)
-INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'个人简历', N'JianLi.aspx', 2)
-INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'心情日记', N'Note.aspx', 3)
-INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'软件下载', N'Soft.aspx', 4)
-INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'给我留言', N'Message.aspx', 5)
-INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'友情链接', N'HaveLink.aspx', 6)
-INSERT INTO Admin_Info (Admin_UserName, Admin_Password, Admin_ReadMe) VALUES (N'admin', N'21232F297A57A5A743894A0E4A801FC3', N'站长')
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'外脚本', N'');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'head脚本', N'');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'body脚本', N'');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'本站名称', N'蓝乐儿的个人主页');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'站点关键字', N'个人主页,心情日记,软件下载');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'本站网址', N'http://localhost/');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'本站LOGO', N'images/logo.gif');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'徽标', N'images/logo.gif');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'链接提示', N'欢迎交换友情链接');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'站长信箱', N'webmaster@localhost');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'站长照片', N'images/photo.gif');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'公告', N'欢迎光临本站!');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'版权', N'Copyright lanlerel');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页广告上', N'');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页广告下', N'');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'总访问量', N'0');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'最高在线', N'0');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'每页显示留言数', N'10');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'每页显示日记数', N'10');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'每页显示软件数', N'10');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'后台每页记录数', N'10');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'验证码长度', N'4');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页日记热点数', N'9');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'首页软件热点数', N'9');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'软件下载热点数', N'10');
+INSERT INTO Public_Info (Public_Name, Public_Body) VALUES (N'心情日记热点数', N'10');
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'首页', N'index.aspx', 1);
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'个人简历', N'JianLi.aspx', 2);
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'心情日记', N'Note.aspx', 3);
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'软件下载', N'Soft.aspx', 4);
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'给我留言', N'Message.aspx', 5);
+INSERT INTO Menu_Info (Menu_Text, Menu_Url, Menu_Order) VALUES (N'友情链接', N'HaveLink.aspx', 6);
+INSERT INTO Admin_Info (Admin_UserName, Admin_Password, Admin_ReadMe) VALUES (N'admin', N'21232F297A57A5A743894A0E4A801FC3', N'站长');
 GO

@@ -8,7 +8,7 @@ using SQLitePCL;
 
 namespace SqlServerStandIn;
 
-enum Kind { Int8, Int4, Int2, Int1, Bit, Float, DateTime, Text }
+enum Kind { Int8, Int4, Int1, Bit, Float, DateTime, Text }
 
 class Column
 {
@@ -138,11 +138,10 @@ class Engine
             {
                 case "bigint": return Kind.Int8;
                 case "int": case "integer": return Kind.Int4;
-                case "smallint": return Kind.Int2;
                 case "tinyint": return Kind.Int1;
                 case "bit": return Kind.Bit;
-                case "float": case "real": case "money": case "smallmoney": case "decimal": case "numeric": return Kind.Float;
-                case "datetime": case "smalldatetime": case "date": case "datetime2": return Kind.DateTime;
+                case "float": case "real": return Kind.Float;
+                case "datetime": return Kind.DateTime;
                 default: return Kind.Text;
             }
         }
@@ -179,14 +178,13 @@ class Engine
 
     // Splits a batch on ';' outside literals, dropping comments; string literals are replaced by
     // Mark+index+Mark so that rewriting never touches their insides.
-    static readonly Regex StatementStart = new(@"\G[ \t]*(select|insert|update|delete|create|drop|alter|set|use|truncate)\b", RegexOptions.IgnoreCase);
 
     static List<(string, List<string>)> Split(string batch)
     {
         var result = new List<(string, List<string>)>();
         var code = new StringBuilder();
         var literals = new List<string>();
-        int i = 0, n = batch.Length, depth = 0;
+        int i = 0, n = batch.Length;
         void Finish()
         {
             if (code.ToString().Trim().Length > 0) result.Add((code.ToString(), literals));
@@ -224,18 +222,8 @@ class Engine
             else if (c == ';') { Finish(); i++; }
             else
             {
-                depth += c == '(' ? 1 : c == ')' ? -1 : 0;
                 code.Append(c);
                 i++;
-                // T-SQL needs no ';' between statements: a line starting with a statement keyword
-                // (outside parentheses) begins a new one, unless it is the SELECT of INSERT ... SELECT / UNION.
-                Match next = c == '\n' && depth <= 0 ? StatementStart.Match(batch, i) : null;
-                if (next != null && next.Success && !(next.Groups[1].Value.Equals("select", StringComparison.OrdinalIgnoreCase)
-                        && Regex.IsMatch(code.ToString(), @"^\s*insert\b|\bunion(\s+all)?\s*$", RegexOptions.IgnoreCase)))
-                {
-                    Finish();
-                    depth = 0;
-                }
             }
         }
         Finish();
@@ -249,52 +237,32 @@ class Engine
     static string Rewrite(string sql)
     {
         sql = Regex.Replace(sql, @"\b[Nn](?=" + Mark + ")", "");                       // N'...' -> '...'
-        sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\s*\.\s*(?=[\w\[""])", "", RegexOptions.IgnoreCase);   // dbo.X -> X
         sql = Regex.Replace(sql, @"\bgetdate\s*\(\s*\)", Now, RegexOptions.IgnoreCase);
         if (Regex.IsMatch(sql, @"^\s*create\s+table\b", RegexOptions.IgnoreCase)) sql = RewriteCreate(sql);
         return RewriteTop(sql);
     }
 
-    static string RewriteCreate(string sql)
-    {
-        const RegexOptions I = RegexOptions.IgnoreCase;
-        sql = Regex.Replace(sql, @"\)\s*ON\s+\[?PRIMARY\]?(\s+TEXTIMAGE_ON\s+\[?PRIMARY\]?)?\s*$", ")", I);
-        sql = Regex.Replace(sql, @"\b(NON)?CLUSTERED\b", "", I);
-        Match m = Regex.Match(sql, @"([\w\[\]""]+)\s+\[?(\w+)\]?\s+IDENTITY\s*(\(\s*\d+\s*,\s*\d+\s*\))?", I);
-        if (!m.Success) return sql;
-        string col = m.Groups[1].Value.Trim('[', ']', '"');
-        // The rest of the column definition runs to the next comma at the table's parenthesis depth.
-        int end = m.Index + m.Length, depth = 0;
-        while (end < sql.Length && !(depth == 0 && (sql[end] == ',' || sql[end] == ')')))
-        {
-            if (sql[end] == '(') depth++;
-            if (sql[end] == ')') depth--;
-            end++;
-        }
-        string rest = Regex.Replace(sql.Substring(m.Index + m.Length, end - m.Index - m.Length),
-            @"(\bCONSTRAINT\s+\S+\s+)?\bPRIMARY\s+KEY\b|\bNOT\s+NULL\b", "", I);
-        string def = m.Groups[1].Value + " INTEGER /*" + m.Groups[2].Value.ToLowerInvariant() + "*/ PRIMARY KEY AUTOINCREMENT" + rest;
-        sql = sql.Substring(0, m.Index) + def + sql.Substring(end);
-        // A separate table constraint naming the same column as primary key would be a second one.
-        return Regex.Replace(sql, @",\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*\(\s*[\[""]?" + Regex.Escape(col) + @"[\]""]?(\s+(ASC|DESC))?\s*\)", "", I);
-    }
+    // "X bigint IDENTITY(1,1) NOT NULL PRIMARY KEY" -> "X INTEGER /*bigint*/ PRIMARY KEY AUTOINCREMENT"
+    static string RewriteCreate(string sql) =>
+        Regex.Replace(sql, @"(\w+)\s+(\w+)\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?\s+PRIMARY\s+KEY",
+            m => m.Groups[1].Value + " INTEGER /*" + m.Groups[2].Value.ToLowerInvariant() + "*/ PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
 
-    // select [distinct] top N ... -> select [distinct] ... limit N, at the end of that select
+    // select top N ... -> select ... limit N, at the end of that select
     // (the end of the statement or the ')' closing the subquery it sits in). Innermost first.
     static string RewriteTop(string sql)
     {
-        var matches = Regex.Matches(sql, @"\bselect\s+(distinct\s+)?(top\s*(\(\s*(\d+)\s*\)|(\d+))\s*)", RegexOptions.IgnoreCase);
+        var matches = Regex.Matches(sql, @"\bselect\s+(top\s+(\d+)\s*)", RegexOptions.IgnoreCase);
         for (int k = matches.Count - 1; k >= 0; k--)
         {
             Match m = matches[k];
-            string n = m.Groups[4].Success ? m.Groups[4].Value : m.Groups[5].Value;
+            string n = m.Groups[2].Value;
             int end = m.Index + m.Length, depth = 0;
             for (; end < sql.Length; end++)
             {
                 if (sql[end] == '(') depth++;
                 else if (sql[end] == ')' && depth-- == 0) break;
             }
-            Group top = m.Groups[2];
+            Group top = m.Groups[1];
             sql = sql.Substring(0, top.Index) + sql.Substring(top.Index + top.Length, end - top.Index - top.Length).TrimEnd()
                 + " limit " + n + " " + sql.Substring(end);
         }

@@ -10,12 +10,11 @@ namespace SqlServerStandIn;
 class TdsSession
 {
     // Packet types
-    const byte SqlBatch = 0x01, Rpc = 0x03, Reply = 0x04, Attention = 0x06, TransactionManager = 0x0E, Login7 = 0x10, PreLogin = 0x12;
+    const byte SqlBatch = 0x01, Reply = 0x04, Attention = 0x06, Login7 = 0x10, PreLogin = 0x12;
     // DONE status bits
     const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttn = 0x20;
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     static readonly DateTime Epoch = new DateTime(1900, 1, 1);
-    static readonly string[] DateFormats = { "yyyy-MM-dd HH:mm:ss", "yyyy-M-d H:m:s", "yyyy-M-d", "yyyy/M/d H:m:s", "yyyy/M/d", "yyyy-MM-ddTHH:mm:ss", "yyyy年M月d日 H:mm:ss", "yyyy年M月d日" };
 
     readonly TcpClient client;
     readonly NetworkStream stream;
@@ -44,12 +43,6 @@ class TdsSession
                     case Login7: Send(LoginResponse(data)); break;
                     case SqlBatch: Send(BatchResponse(data)); break;
                     case Attention: Send(Done(DoneAttn, 0, 0)); break;
-                    case Rpc: // e.g. a parameterless stored procedure call: acknowledge it
-                    case TransactionManager:
-                        var w = new Tokens();
-                        w.Byte(type == Rpc ? (byte)0xFE : (byte)0xFD).UShort(0).UShort(0).Long(0);
-                        Send(w);
-                        break;
                     default: return;
                 }
             }
@@ -230,7 +223,6 @@ class TdsSession
             {
                 case Kind.Int8: w.Byte(0x26).Byte(8); break;
                 case Kind.Int4: w.Byte(0x26).Byte(4); break;
-                case Kind.Int2: w.Byte(0x26).Byte(2); break;
                 case Kind.Int1: w.Byte(0x26).Byte(1); break;
                 case Kind.Bit: w.Byte(0x68).Byte(1); break;
                 case Kind.Float: w.Byte(0x6D).Byte(8); break;
@@ -249,9 +241,9 @@ class TdsSession
             object v = row[i];
             switch (columns[i].Kind)
             {
-                case Kind.Int8: case Kind.Int4: case Kind.Int2: case Kind.Int1:
+                case Kind.Int8: case Kind.Int4: case Kind.Int1:
                     long? l = ToLong(v);
-                    int size = columns[i].Kind switch { Kind.Int8 => 8, Kind.Int4 => 4, Kind.Int2 => 2, _ => 1 };
+                    int size = columns[i].Kind switch { Kind.Int8 => 8, Kind.Int4 => 4, _ => 1 };
                     if (l == null) w.Byte(0);
                     else w.Byte((byte)size).Bytes(BitConverter.GetBytes(l.Value).AsSpan(0, size).ToArray());
                     break;
@@ -286,23 +278,13 @@ class TdsSession
     {
         if (v is long l) return l;
         if (v is double d) return (long)d;
-        if (v is not string s) return null;
-        s = s.Trim();
-        if (s.Equals("true", StringComparison.OrdinalIgnoreCase)) return 1;
-        if (s.Equals("false", StringComparison.OrdinalIgnoreCase)) return 0;
-        if (long.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out l)) return l;
-        return double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (long)d : null;
+        return long.TryParse(v as string, NumberStyles.Integer, CultureInfo.InvariantCulture, out l) ? l : null;
     }
 
     static DateTime? ToDateTime(object v)
     {
-        if (v is not string s) return null;
-        s = s.Trim();
-        if (DateTime.TryParseExact(s, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out DateTime t) ||
-            DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out t) ||
-            DateTime.TryParse(s, CultureInfo.GetCultureInfo("zh-CN"), DateTimeStyles.AllowWhiteSpaces, out t))
-            return t.Year < 1753 ? null : t;
-        return null;
+        // Stored as SQLite text 'yyyy-MM-dd HH:mm:ss' (getdate() and the defaults write that).
+        return DateTime.TryParse(v as string, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out DateTime t) && t.Year >= 1753 ? t : null;
     }
 }
 
