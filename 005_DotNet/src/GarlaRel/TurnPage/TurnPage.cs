@@ -12,7 +12,7 @@ namespace GarlaRel.TurnPage
 	{
 		//导航样式
 		public enum ListType { Normal, List, DataGrid }
-		//数据库类型(都指Microsoft SQL Server)
+		//数据库类型(三个名字都指Microsoft SQL Server,读写都经System.Data.SqlClient)
 		public enum DBType { SQLServer, MSSQL, MsSqlServer }
 		//排序方式
 		public enum orderMethod { asc, desc }
@@ -20,7 +20,6 @@ namespace GarlaRel.TurnPage
 		private int pageSize;
 		private ListType listType;
 		private DataGrid grid;
-		private DBType dbType;
 		private string connectionString;
 		private string tableName;
 		private string fields;
@@ -41,7 +40,6 @@ namespace GarlaRel.TurnPage
 			this.pageSize=pageSize<1?1:pageSize;
 			this.listType=listType;
 			this.grid=grid;
-			this.dbType=dbType;
 			this.connectionString=connectionString;
 			this.tableName=tableName;
 			this.fields=fields;
