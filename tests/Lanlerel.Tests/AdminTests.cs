@@ -2,6 +2,7 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Lanlerel.Tests.Browser;
 
 namespace Lanlerel.Tests;
 
@@ -11,14 +12,6 @@ public class AdminTests
     readonly SiteFixture site;
     public AdminTests(SiteFixture site) { this.site = site; }
 
-    static string New(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
-
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
-    }
 
     async Task<Browser> SignIn(string user = "admin", string password = "admin")
     {

@@ -19,6 +19,17 @@ public sealed class Browser
         http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/156.0 Safari/537.36");
     }
 
+    /// A name unique to one test: the prefix and eight hex digits.
+    public static string New(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
+
+    /// Form fields from name, value pairs.
+    public static Dictionary<string, string> F(params string[] kv)
+    {
+        var d = new Dictionary<string, string>();
+        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        return d;
+    }
+
     public async Task<string> Get(string path)
     {
         return await Send(new HttpRequestMessage(HttpMethod.Get, path));

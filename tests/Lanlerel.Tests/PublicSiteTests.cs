@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Lanlerel.Tests.Browser;
 
 namespace Lanlerel.Tests;
 
@@ -13,14 +14,6 @@ public class PublicSiteTests
     readonly SiteFixture site;
     public PublicSiteTests(SiteFixture site) { this.site = site; }
 
-    static string New(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
-
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
-    }
 
     /// An image button's click, as a browser posts it.
     static Dictionary<string, string> Click(string name, params string[] kv) => new(F(kv)) { [name + ".x"] = "5", [name + ".y"] = "5" };
