@@ -17,22 +17,22 @@ namespace WebProvider
 
         public static string ConnectionString = ConfigurationSettings.AppSettings["cnnString"];
 
-        public static void Execute(string Sql)
+        public static void Execute(string Sql, params object[] Values)
         {
             Provider.Database DB = Provider.CreateDB.Create(ConnectionString, TypeString);
-            DB.Execute(Sql);
+            DB.Execute(Sql, Values);
         }
 
-        public static string ExecuteOne(string Sql)
+        public static string ExecuteOne(string Sql, params object[] Values)
         {
             Provider.Database DB = Provider.CreateDB.Create(ConnectionString, TypeString);
-            return Convert.ToString(DB.ExecuteOne(Sql));
+            return Convert.ToString(DB.ExecuteOne(Sql, Values));
         }
 
-        public static DataTable ExecuteDataTable(string Sql)
+        public static DataTable ExecuteDataTable(string Sql, params object[] Values)
         {
             Provider.Database DB = Provider.CreateDB.Create(ConnectionString, TypeString);
-            return DB.ExecuteDataTable(Sql);
+            return DB.ExecuteDataTable(Sql, Values);
         }
 
         public static string Replace(string str)

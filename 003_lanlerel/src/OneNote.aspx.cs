@@ -44,7 +44,7 @@ namespace lanlerel
 				//显示网页标题
 				Response.Write(lanlerel.Title.PrintTitle(logic.Note_Info.NoteName));
 
-				lblTitle.Text=logic.Note_Info.NoteName;
+				lblTitle.Text=Server.HtmlEncode(logic.Note_Info.NoteName);
 				lblBody.Text=logic.Note_Info.NoteBody;
 
 				lblNoteDate.Text="最后更新时间:"+logic.Note_Info.NoteDate;

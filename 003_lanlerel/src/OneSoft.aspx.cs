@@ -59,12 +59,12 @@ namespace lanlerel
 				lblSoftAuthor.Text=logic.Soft_Info.Soft_Author;
 				lblSoftAuthorEmail.Text=logic.Soft_Info.Soft_Email;
 				lblSoftDate.Text=logic.Soft_Info.Soft_Date;
-				lblSoftName.Text=logic.Soft_Info.Soft_Name;
+				lblSoftName.Text=Server.HtmlEncode(logic.Soft_Info.Soft_Name);
 				lblSoftReadMe.Text=logic.Soft_Info.Soft_ReadMe;
 				lblSoftSize.Text=logic.Soft_Info.Soft_Size;
 				lblSoftTime.Text=logic.Soft_Info.Soft_Time;
 				lblSoftVersion.Text=logic.Soft_Info.Soft_Version;
-				lblTitle.Text=logic.Soft_Info.Soft_Name;
+				lblTitle.Text=Server.HtmlEncode(logic.Soft_Info.Soft_Name);
 
 				Image1.ImageUrl=logic.Soft_Info.Soft_Image;
 				if(Image1.ImageUrl=="")

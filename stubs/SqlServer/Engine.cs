@@ -51,15 +51,15 @@ class Engine
         }
     }
 
-    // Runs the statements of a batch in order; stops after the first one that fails.
-    public List<StatementResult> ExecuteBatch(string batch)
+    // Runs the statements of a batch in order, with the parameter values by name (@p0 ...); stops after the first one that fails.
+    public List<StatementResult> ExecuteBatch(string batch, Dictionary<string, string> values = null)
     {
         var results = new List<StatementResult>();
         lock (conn)
         {
             foreach (var (code, literals) in Split(batch))
             {
-                var r = Execute(code, literals);
+                var r = Execute(code, literals, values);
                 results.Add(r);
                 if (r.Error != null) break;
             }
@@ -67,7 +67,7 @@ class Engine
         return results;
     }
 
-    StatementResult Execute(string code, List<string> literals)
+    StatementResult Execute(string code, List<string> literals, Dictionary<string, string> values)
     {
         var r = new StatementResult { Sql = Restore(code, literals) };
         Match verb = Regex.Match(code, @"^\s*\(*\s*(\w+)");
@@ -76,7 +76,7 @@ class Engine
         try
         {
             r.Sql = Restore(Rewrite(code), literals);
-            Run(r);
+            Run(r, values);
             if (r.Verb == "create" || r.Verb == "alter") LoadIdentityTypes();
         }
         catch (Exception e)
@@ -89,7 +89,7 @@ class Engine
     }
 
     // One statement through SQLite's own API, which tells declared column types apart from expressions.
-    void Run(StatementResult r)
+    void Run(StatementResult r, Dictionary<string, string> values)
     {
         sqlite3 db = conn.Handle;
         int before = raw.sqlite3_total_changes(db);
@@ -97,6 +97,12 @@ class Engine
             throw new Exception(raw.sqlite3_errmsg(db).utf8_to_string());
         using (stmt)
         {
+            foreach (var v in values ?? new())
+            {
+                int index = raw.sqlite3_bind_parameter_index(stmt, v.Key);
+                if (index > 0 && v.Value == null) raw.sqlite3_bind_null(stmt, index);
+                else if (index > 0) raw.sqlite3_bind_text(stmt, index, v.Value);
+            }
             int n = raw.sqlite3_column_count(stmt);
             var rows = new List<object[]>();
             int rc;

@@ -10,7 +10,7 @@ namespace SqlServerStandIn;
 class TdsSession
 {
     // Packet types
-    const byte SqlBatch = 0x01, Reply = 0x04, Attention = 0x06, Login7 = 0x10, PreLogin = 0x12;
+    const byte SqlBatch = 0x01, Rpc = 0x03, Reply = 0x04, Attention = 0x06, Login7 = 0x10, PreLogin = 0x12;
     // DONE status bits
     const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttn = 0x20;
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -42,6 +42,7 @@ class TdsSession
                     case PreLogin: Send(PreLoginResponse()); break;
                     case Login7: Send(LoginResponse(data)); break;
                     case SqlBatch: Send(BatchResponse(data)); break;
+                    case Rpc: Send(RpcResponse(data)); break;
                     case Attention: Send(Done(DoneAttn, 0, 0)); break;
                     default: return;
                 }
@@ -176,7 +177,60 @@ class TdsSession
         int skip = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
         if (skip < 4 || skip > data.Length) skip = 0;
         string sql = Encoding.Unicode.GetString(data, skip, data.Length - skip);
-        var results = engine.ExecuteBatch(sql);
+        return Results(engine.ExecuteBatch(sql));
+    }
+
+    // A command with parameters comes as the RPC sp_executesql: ALL_HEADERS, the procedure (name or id) and its
+    // option flags, then the parameters: @stmt, @params (the declarations), and the values, each name, status, type, value.
+    Tokens RpcResponse(byte[] data)
+    {
+        int pos = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
+        if (pos < 4 || pos > data.Length) pos = 0;
+        int nameLength = BitConverter.ToUInt16(data, pos);
+        pos += 2 + (nameLength == 0xFFFF ? 2 : nameLength * 2) + 2;
+        var parameters = new List<(string Name, string Value)>();
+        while (pos < data.Length && data[pos] != 0xFF && data[pos] != 0x80)
+        {
+            int length = data[pos++];
+            string name = Encoding.Unicode.GetString(data, pos, length * 2);
+            pos += length * 2 + 1;
+            parameters.Add((name, ReadNVarChar(data, ref pos)));
+        }
+        var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var p in parameters.Skip(2)) values[p.Name] = p.Value;
+        return Results(engine.ExecuteBatch(parameters[0].Value, values));
+    }
+
+    // An NVARCHAR parameter (the type SqlClient gives a string): max length and collation, then the value,
+    // length-prefixed, or for nvarchar(max) in PLP chunks.
+    static string ReadNVarChar(byte[] data, ref int pos)
+    {
+        if (data[pos] != 0xE7) throw new NotSupportedException("parameter type 0x" + data[pos].ToString("X2"));
+        int max = BitConverter.ToUInt16(data, pos + 1);
+        pos += 1 + 2 + Collation.Length;
+        if (max != 0xFFFF)
+        {
+            int length = BitConverter.ToUInt16(data, pos);
+            pos += 2;
+            if (length == 0xFFFF) return null;
+            pos += length;
+            return Encoding.Unicode.GetString(data, pos - length, length);
+        }
+        long total = BitConverter.ToInt64(data, pos);
+        pos += 8;
+        if (total == -1) return null;
+        var bytes = new MemoryStream();
+        for (int n; (n = BitConverter.ToInt32(data, pos)) != 0; pos += n)
+        {
+            pos += 4;
+            bytes.Write(data, pos, n);
+        }
+        pos += 4;
+        return Encoding.Unicode.GetString(bytes.ToArray());
+    }
+
+    Tokens Results(List<StatementResult> results)
+    {
         var w = new Tokens();
         if (results.Count == 0) w.Append(Done(0, 0, 0));
         for (int k = 0; k < results.Count; k++)

@@ -291,18 +291,20 @@ public class AdminTests
     public async Task Messages_PublicAndPrivateNewestFirst_Delete()
     {
         string pub = New("公开"), older = New("旧短信"), newer = New("新短信");
-        site.Sql($"insert into Message_Info(Message_Author,Message_Body,Message_IsShow,Message_Date) values('甲','{pub}',1,'2099-01-01 10:00:00')");
-        site.Sql($"insert into Message_Info(Message_Author,Message_Body,Message_IsShow,Message_Date) values('乙','{older}',0,'2099-01-01 10:00:00')");
+        site.Sql($"insert into Message_Info(Message_Author,Message_Body,Message_IsShow,Message_Date) values('<甲>','{pub}',1,'2099-01-01 10:00:00')");
+        site.Sql($"insert into Message_Info(Message_Author,Message_Body,Message_IsShow,Message_Date) values('<乙>','{older}',0,'2099-01-01 10:00:00')");
         site.Sql($"insert into Message_Info(Message_Author,Message_Body,Message_IsShow,Message_Date) values('丙','{newer}',0,'2099-01-02 10:00:00')");
         var b = await SignIn();
         await b.Get("admin/ManagePage/LiuYanGuanLi.aspx?PageNo=1");
         Assert.Contains(pub, b.Html);
+        Assert.Contains("&lt;甲&gt;", b.Html);
         Assert.DoesNotContain(older, b.Html);
         await b.PostBack(F(), Target(b.Html, pub, "btnDel"));
         Assert.Equal("0", Q($"select count(*) from Message_Info where Message_Body='{pub}'"));
 
         await b.Get("admin/ManagePage/DuanXinGuanLi.aspx?PageNo=1");
         Assert.DoesNotContain(pub, b.Html);
+        Assert.Contains("&lt;乙&gt;", b.Html);
         Assert.True(b.Html.IndexOf(newer) >= 0 && b.Html.IndexOf(newer) < b.Html.IndexOf(older));
         await b.PostBack(F(), Target(b.Html, older, "btnDel"));
         Assert.Equal("0", Q($"select count(*) from Message_Info where Message_Body='{older}'"));
@@ -388,14 +390,14 @@ public class AdminTests
     }
 
     [Fact]
-    public async Task ColumnEditor_ShowsOneValue_SavesTheTypedLiteral_GoesBackWithoutParameters()
+    public async Task ColumnEditor_ShowsOneValue_SavesTheTypedText_GoesBackWithoutParameters()
     {
         long id = site.Sql("insert into UserPage_Info(UserPage_Title,UserPage_Body) values('单列','旧值')");
         var b = await SignIn();
         await b.Get($"admin/ManagePage/PublicTable.aspx?TableName=UserPage_Info&PrimaryKeyName=UserPage_ID&PrimaryKeyValue={id}&ColoumnName=UserPage_Body");
         Assert.Equal("旧值", Val(b.Html, "content1"));
-        await b.PostBack(F("content1", "'新值'"), "btnOK");
-        Assert.Equal("新值", Q($"select UserPage_Body from UserPage_Info where UserPage_ID={id}"));
+        await b.PostBack(F("content1", "它's 新值"), "btnOK");
+        Assert.Equal("它's 新值", Q($"select UserPage_Body from UserPage_Info where UserPage_ID={id}"));
 
         await b.Get("admin/ManagePage/PublicTable.aspx?TableName=UserPage_Info");
         Assert.Contains("window.history.go(-1)", b.Html);

@@ -33,8 +33,8 @@ public class PublicSiteTests
         string left = New("L"), right = New("R"), center = New("C"), menu = New("M"), note = New("N"), soft = New("S"), ad = New("AD");
         Insert($"insert into Board_Info(Board_Name,Board_Body,Board_Order,Board_Align) values ('{left}','lb',1,'Left'),('{right}','rb',1,'Right'),('{center}','cb',1,'Center')");
         Insert($"insert into Menu_Info(Menu_Text,Menu_Url,Menu_Order) values ('{menu}','Note.aspx',99)");
-        Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID,Note_Date,Note_Time) values ('{note}','b',0,'2098-01-01 00:00:00',100000)");
-        Insert($"insert into Soft_Info(Soft_Name,Soft_Date,Soft_Time) values ('{soft}','2098-01-01 00:00:00',100000)");
+        Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID,Note_Date,Note_Time) values ('{note} <1>','b',0,'2098-01-01 00:00:00',100000)");
+        Insert($"insert into Soft_Info(Soft_Name,Soft_Date,Soft_Time) values ('{soft} <1>','2098-01-01 00:00:00',100000)");
         Insert($"update Public_Info set Public_Body='{ad}' where Public_Name in ('首页广告上','首页广告下')");
         var b = site.NewBrowser();
         await b.Get("index.aspx");
@@ -50,6 +50,7 @@ public class PublicSiteTests
         Assert.Contains(soft, b.TextOf("SoftControl1_lblNewNimeSoft"));
         Assert.Contains(note, b.TextOf("WebHotControl1_lblHot"));
         Assert.Contains(soft, b.TextOf("WebHotControl1_lblHot"));
+        foreach (var title in new[] { note, soft }) Assert.Equal(2, Regex.Matches(b.Html, Regex.Escape($">{title} &lt;1&gt;</a>")).Count);
         Assert.Equal(ad, b.TextOf("TopAdRotatorControl1_lblAdRotatorTop"));
         Assert.Equal(ad, b.TextOf("ButtomAdRotatorControl1_lblAdRotatorButtom"));
         Assert.Equal("Copyright lanlerel", b.TextOf("ButtomControl1_lblCopyright"));
@@ -88,7 +89,7 @@ public class PublicSiteTests
         await b.PostBack(F("txtPageCount", pages.ToString(), "btnGoToPage", "GO"));
         Assert.Contains("old-00", b.TextOf("lblMessages"));
 
-        string shown = New("public message "), hidden = New("private message ");
+        string shown = New("public <message> "), hidden = New("private message ");
         await b.Get("Message.aspx");
         await b.PostBack(F("txtAuthor", "guest", "content1", shown, "txtYanZhengMa", b.TextOf("lblYanZhengMa"), "Button1", "提交留言"));
         Assert.Contains(shown, b.TextOf("lblMessages"));
@@ -111,23 +112,23 @@ public class PublicSiteTests
         long g = Insert($"insert into Note_Group_Info(Note_Group_Name,Note_Group_ReadMe,Note_Group_Orders) values ('{group}','about {group}',1)");
         long id = 0;
         for (int i = 0; i <= 10; i++)
-            id = Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID,Note_Date,Note_Time) values ('{group}-{i:00}','body {i}',{g},'2001-01-01 00:00:{i:00}',{(i == 10 ? 90000 : 0)})");
+            id = Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID,Note_Date,Note_Time) values ('{group}-{i:00} <{i}>','body {i}',{g},'2001-01-01 00:00:{i:00}',{(i == 10 ? 90000 : 0)})");
         var b = site.NewBrowser();
         await b.Get("Note.aspx");
         Assert.Contains($"<a href='GroupNote.aspx?NoteGroupID={g}'>{group}</a>", b.Html);
-        Assert.Contains($"<a href='OneNote.aspx?NoteID={id}'>{group}-10</a>", b.Html);
+        Assert.Contains($"<a href='OneNote.aspx?NoteID={id}'>{group}-10 &lt;10&gt;</a>", b.Html);
         Assert.Contains($"{group}-10", b.TextOf("NoteHotControl1_lblHot"));
 
         await b.Get($"GroupNote.aspx?NoteGroupID={g}");
         Assert.Equal("1/2", b.TextOf("Notes_lblCurrentPage"));
-        Assert.Contains($"{group}-01", b.TextOf("Notes_lblNotes"));
+        Assert.Contains($"{group}-01 <1>", b.TextOf("Notes_lblNotes"));
         Assert.DoesNotContain($"{group}-00", b.TextOf("Notes_lblNotes"));
         await b.PostBack(Click("Notes$btnNext"));
         Assert.Equal("2/2", b.TextOf("Notes_lblCurrentPage"));
         Assert.Contains($"{group}-00", b.TextOf("Notes_lblNotes"));
 
         await b.Get($"OneNote.aspx?NoteID={id}");
-        Assert.Equal($"{group}-10", b.TextOf("lblTitle"));
+        Assert.Equal($"{group}-10 <10>", b.TextOf("lblTitle"));
         Assert.Equal("body 10", b.TextOf("lblBody"));
         Assert.Equal("90001", Q($"select Note_Time from Note_Info where Note_ID={id}"));
         await b.PostBack(F("Button1", "扔鸡蛋"));
@@ -145,17 +146,17 @@ public class PublicSiteTests
         string name = New("soft");
         long id = 0;
         for (int i = 10; i >= 0; i--)
-            id = Insert($"insert into Soft_Info(Soft_Name,Soft_Url1,Soft_Url2,Soft_Image,Soft_Date,Soft_Time) values ('{name}-{i:00}','JianLi.aspx?from={name}','','','1991-01-01 00:00:{i:00}',{(i == 0 ? 80000 : 0)})");
+            id = Insert($"insert into Soft_Info(Soft_Name,Soft_Url1,Soft_Url2,Soft_Image,Soft_Date,Soft_Time) values ('{name}-{i:00} <{i}>','JianLi.aspx?from={name}','','','1991-01-01 00:00:{i:00}',{(i == 0 ? 80000 : 0)})");
         var b = site.NewBrowser();
         await b.Get("Soft.aspx");
         Assert.DoesNotContain($"{name}-00", b.TextOf("lblSoft"));
         Assert.Contains("<a href='Soft.aspx?Page=", b.Html);
         Assert.Contains($"{name}-00", b.TextOf("SoftHotControl1_lblHot"));
         await b.PostBack(Click("btnLast"));
-        Assert.Contains($"<a href='OneSoft.aspx?softID={id}'>{name}-00</a>", b.Html);
+        Assert.Contains($"<a href='OneSoft.aspx?softID={id}'>{name}-00 &lt;0&gt;</a>", b.Html);
 
         await b.Get($"OneSoft.aspx?SoftID={id}");
-        Assert.Equal($"{name}-00", b.TextOf("lblSoftName"));
+        Assert.Equal($"{name}-00 <0>", b.TextOf("lblSoftName"));
         Assert.Contains("src=\"images/nophoto.jpg\"", b.Html);
         Assert.DoesNotContain("LinkButton2", b.Html);
         await b.PostBack(F("Button2", "送鲜花"));
@@ -171,49 +172,66 @@ public class PublicSiteTests
     public async Task Search_finds_notes_and_software_from_the_home_page_box_and_says_when_nothing_is_found()
     {
         string key = New("key");
-        Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID) values ('note {key}','b',0)");
-        Insert($"insert into Soft_Info(Soft_Name) values ('soft {key}')");
+        Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID) values ('note {key} <n>','b',0)");
+        Insert($"insert into Soft_Info(Soft_Name) values ('soft {key} <s>')");
         var b = site.NewBrowser();
         await b.Get("index.aspx");
         await b.PostBack(Click("SearchControl1$ImageButton1", "SearchControl1$TextBox1", key));
         Assert.EndsWith($"Search.aspx?key={key}", b.Url.ToString());
-        Assert.Contains($"note {key}", b.TextOf("lblSearchResult"));
-        Assert.Contains($"soft {key}", b.TextOf("lblSearchResult"));
+        Assert.Contains($"note {key} <n>", b.TextOf("lblSearchResult"));
+        Assert.Contains($"soft {key} <s>", b.TextOf("lblSearchResult"));
         Assert.Contains("<a href='OneSoft.aspx?softID=", b.Html);
         await b.PostBack(Click("ImageButton1", "TextBox1", New("none")));
         Assert.Equal("没有找到满足条件的结果!", b.TextOf("lblSearchResult"));
     }
 
     [Fact]
-    public async Task User_page_shows_its_title_and_body()
+    public async Task User_page_shows_its_title_and_body_to_each_of_many_visitors_at_once()
     {
-        string title = New("page");
+        string title = New("page"), other = New("page");
         long id = Insert($"insert into UserPage_Info(UserPage_Title,UserPage_Body) values ('{title}','<b>hello {title}</b>')");
+        long otherId = Insert($"insert into UserPage_Info(UserPage_Title,UserPage_Body) values ('{other}','<b>hello {other}</b>')");
         var b = site.NewBrowser();
         await b.Get($"UserPage.aspx?id={id}");
         Assert.Contains($"[{title}]</title>", b.Html);
         Assert.Contains($"<b>hello {title}</b>", b.Html);
+
+        var visits = Enumerable.Range(0, 40).Select(async i =>
+        {
+            var (pageId, pageTitle) = i % 2 == 0 ? (id, title) : (otherId, other);
+            string html = await site.NewBrowser().Get($"UserPage.aspx?id={pageId}");
+            return (pageTitle, html);
+        });
+        foreach (var (pageTitle, html) in await Task.WhenAll(visits))
+            Assert.Matches($@"\[{pageTitle}\]</title>(?s:.*)<b>hello {pageTitle}</b>", html);
     }
 
     [Fact]
     public async Task Link_exchange_applies_modifies_and_the_home_page_shows_friend_links()
     {
-        string name = New("site"), old = New("old"), text = New("text"), logo = New("logo");
+        string name = New("site"), old = New("old's "), text = New("text"), logo = New("logo");
         var b = await LinkForm("Button1", "Button2", F("txtName", name, "txtReadMe", "r", "txtUrl", "http://a.example/", "txtLogo", "",
             "txtPwd", "secret1", "txtPwd2", "secret1", "txtEmail", "a@b.example", "txtQQ", "12345"));
         Assert.Contains("提交数据成功", b.TextOf("lblResult"));
         Assert.Equal($"http://a.example/|{Md5("secret1")}|12345", Q($"select NewLink_Url||'|'||NewLink_Password||'|'||NewLink_QQ from NewLink_Info where NewLink_Text='{name}'"));
 
-        Insert($"insert into Link_Info(Link_Text,Link_Url,Link_Password,Link_Email,Link_IsLogo) values ('{old}','http://old.example/','{Md5("oldpass")}','o@b.example',0)");
+        Insert($"insert into Link_Info(Link_Text,Link_Url,Link_Password,Link_Email,Link_IsLogo) values ('{old.Replace("'", "''")}','http://old.example/','{Md5("oldpass")}','o@b.example',0)");
         b = await LinkForm("Button5", "Button4", F("txtModityName", old, "txtModityPwd", "oldpass", "txtModityUrl", "http://new.example/"));
         Assert.Contains("数据修改成功", b.TextOf("lblResult"));
-        Assert.Equal($"http://new.example/|{Md5("oldpass")}|o@b.example", Q($"select NewLink_Url||'|'||NewLink_Password||'|'||NewLink_Email from NewLink_Info where NewLink_Text='{old}'"));
+        Assert.Equal($"http://new.example/|{Md5("oldpass")}|o@b.example", Q($"select NewLink_Url||'|'||NewLink_Password||'|'||NewLink_Email from NewLink_Info where NewLink_Text='{old.Replace("'", "‘")}'"));
 
         Insert($"insert into Link_Info(Link_Text,Link_Url,Link_ReadMe,Link_Logo,Link_IsLogo) values ('{text}','http://t.example/','t','',0),('{logo}','http://l.example/','l','images/{logo}.gif',1)");
         var home = site.NewBrowser();
         await home.Get("index.aspx");
         Assert.Contains($"<a href='http://t.example/' target='_blank' title='t'>{text}</a>", home.Html);
         Assert.Contains($"src='images/{logo}.gif'", Regex.Match(home.Html, "<span id=\"LinkControl1_lblLogoLink\">.*?</span>").Value);
+
+        // A database that refuses the row: the page says the application failed
+        string refused = New("refused");
+        Insert($"create trigger {refused} before insert on NewLink_Info when NEW.NewLink_Text='{refused}' begin select raise(abort,'refused'); end");
+        b = await LinkForm("Button1", "Button2", F("txtName", refused, "txtReadMe", "r", "txtUrl", "http://r.example/", "txtLogo", "",
+            "txtPwd", "secret1", "txtPwd2", "secret1", "txtEmail", "r@b.example", "txtQQ", ""));
+        Assert.Contains("写入数据库出错", b.TextOf("lblResult"));
     }
 
     /// HaveLink.aspx: opens a panel with its button, then posts the fields with the panel's submit button.
@@ -232,9 +250,9 @@ public class PublicSiteTests
     {
         var b = site.NewBrowser();
         await b.Get("Soft.aspx");
-        await b.Get("ErrorInfo.aspx?ErrorUrl=%2FBroken.aspx&ErrorMsg=" + Uri.EscapeDataString("出错了"));
+        await b.Get("ErrorInfo.aspx?ErrorUrl=%2FBroken.aspx&ErrorMsg=" + Uri.EscapeDataString("出错了: <空>"));
         Assert.Equal("/Broken.aspx", b.TextOf("lblErrorUrl"));
-        Assert.Equal("出错了", b.TextOf("lblErrorMsg"));
+        Assert.Equal("出错了: <空>", b.TextOf("lblErrorMsg"));
         await b.PostBack(F("Button1", "返回"));
         Assert.EndsWith("/Soft.aspx", b.Url.AbsolutePath);
     }

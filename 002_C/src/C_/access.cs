@@ -18,10 +18,11 @@ namespace Provider
 		}
 		
 		//执行SQL语句
-		public override void Execute(string SqlString)
+		public override void Execute(string SqlString, params object[] Values)
 		{
 			System.Data.OleDb.OleDbCommand tmpCmd = new System.Data.OleDb.OleDbCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			conn.Open();
 			try
 			{
@@ -29,6 +30,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -36,10 +38,11 @@ namespace Provider
 			}
 		}
 		//执行SQL语句得到数据表
-		public override DataTable ExecuteDataTable(string SqlString)
+		public override DataTable ExecuteDataTable(string SqlString, params object[] Values)
 		{
 			System.Data.OleDb.OleDbCommand tmpCmd = new System.Data.OleDb.OleDbCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			
 			System.Data.OleDb.OleDbDataAdapter MyAdapter = new System.Data.OleDb.OleDbDataAdapter(tmpCmd);
 			System.Data.DataTable MyTable = new System.Data.DataTable();
@@ -50,6 +53,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -58,11 +62,12 @@ namespace Provider
 			return MyTable;
 		}
 		//执行SQL语句返回一个值
-		public override object ExecuteOne(string SqlString)
+		public override object ExecuteOne(string SqlString, params object[] Values)
 		{
 			object tmpObj = null;
 			System.Data.OleDb.OleDbCommand tmpCmd = new System.Data.OleDb.OleDbCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			conn.Open();
 			try
 			{
@@ -70,6 +75,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{

@@ -19,10 +19,11 @@ namespace Provider
 		}
 		
 		//执行SQL语句
-		public override void Execute(string SqlString)
+		public override void Execute(string SqlString, params object[] Values)
 		{
 			System.Data.SqlClient.SqlCommand tmpCmd = new System.Data.SqlClient.SqlCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			conn.Open();
 			try
 			{
@@ -30,6 +31,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -37,10 +39,11 @@ namespace Provider
 			}
 		}
 		//执行SQL语句得到数据表
-		public override DataTable ExecuteDataTable(string SqlString)
+		public override DataTable ExecuteDataTable(string SqlString, params object[] Values)
 		{
 			System.Data.SqlClient.SqlCommand tmpCmd = new System.Data.SqlClient.SqlCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			
 			System.Data.SqlClient.SqlDataAdapter MyAdapter = new System.Data.SqlClient.SqlDataAdapter(tmpCmd);
 			System.Data.DataTable MyTable = new System.Data.DataTable();
@@ -51,6 +54,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -59,11 +63,12 @@ namespace Provider
 			return MyTable;
 		}
 		//执行SQL语句返回一个值
-		public override object ExecuteOne(string SqlString)
+		public override object ExecuteOne(string SqlString, params object[] Values)
 		{
 			object tmpObj = null;
 			System.Data.SqlClient.SqlCommand tmpCmd = new System.Data.SqlClient.SqlCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			conn.Open();
 			try
 			{
@@ -71,6 +76,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -100,10 +106,11 @@ namespace Provider
 		}
 		
 		//执行SQL语句
-		public override void Execute(string SqlString)
+		public override void Execute(string SqlString, params object[] Values)
 		{
 			System.Data.OracleClient.OracleCommand tmpCmd = new System.Data.OracleClient.OracleCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			conn.Open();
 			try
 			{
@@ -111,6 +118,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -118,10 +126,11 @@ namespace Provider
 			}
 		}
 		//执行SQL语句得到数据表
-		public override DataTable ExecuteDataTable(string SqlString)
+		public override DataTable ExecuteDataTable(string SqlString, params object[] Values)
 		{
 			System.Data.OracleClient.OracleCommand tmpCmd = new System.Data.OracleClient.OracleCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			
 			System.Data.OracleClient.OracleDataAdapter MyAdapter = new System.Data.OracleClient.OracleDataAdapter(tmpCmd);
 			System.Data.DataTable MyTable = new System.Data.DataTable();
@@ -132,6 +141,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -140,11 +150,12 @@ namespace Provider
 			return MyTable;
 		}
 		//执行SQL语句返回一个值
-		public override object ExecuteOne(string SqlString)
+		public override object ExecuteOne(string SqlString, params object[] Values)
 		{
 			object tmpObj = null;
 			System.Data.OracleClient.OracleCommand tmpCmd = new System.Data.OracleClient.OracleCommand(SqlString);
 			tmpCmd.Connection = conn;
+			AddValues(tmpCmd, Values);
 			conn.Open();
 			try
 			{
@@ -152,6 +163,7 @@ namespace Provider
 			}
 			catch (System.Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -168,9 +180,21 @@ namespace Provider
 	{
 		protected string _ConStr;
 		
-		public abstract void Execute(string SqlString);
-		public abstract object ExecuteOne(string SqlString);
-		public abstract DataTable ExecuteDataTable(string SqlString);
+		public abstract void Execute(string SqlString, params object[] Values);
+		public abstract object ExecuteOne(string SqlString, params object[] Values);
+		public abstract DataTable ExecuteDataTable(string SqlString, params object[] Values);
+		
+		//把参数值按@p0,@p1...加入命令
+		protected static void AddValues(IDbCommand Cmd, object[] Values)
+		{
+			for (int i = 0; i < Values.Length; i++)
+			{
+				IDbDataParameter tmpParam = Cmd.CreateParameter();
+				tmpParam.ParameterName = "@p" + i;
+				tmpParam.Value = Values[i];
+				Cmd.Parameters.Add(tmpParam);
+			}
+		}
 		
 		public Database()
 		{

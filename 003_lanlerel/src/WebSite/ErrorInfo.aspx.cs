@@ -26,9 +26,9 @@ namespace lanlerel
             {
                 Response.Write(lanlerel.Title.PrintTitle("错误提示!"));
                 if(Request.QueryString["ErrorUrl"] !=null) 
-                    lblErrorUrl.Text=Request.QueryString["ErrorUrl"];
+                    lblErrorUrl.Text=Server.HtmlEncode(Request.QueryString["ErrorUrl"]);
                 if(Request.QueryString["ErrorMsg"] !=null) 
-                    lblErrorMsg.Text=Request.QueryString["ErrorMsg"];
+                    lblErrorMsg.Text=Server.HtmlEncode(Request.QueryString["ErrorMsg"]);
                 ViewState.Add("BackUrl",Convert.ToString(Request.UrlReferrer));
             }
         }

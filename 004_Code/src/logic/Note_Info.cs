@@ -2,14 +2,14 @@ using System;
 using WebProvider;namespace logic{
 	public class Note_Info
 	{
-		public static string NoteName;
- 		public static string NoteDate ;
- 		public static string NoteID;
- 		public static string NoteGroupID;
- 		public static string NoteBody ;
- 		public static string NoteEgg ;
-		public static string NoteFlower ;
-		public static string NoteTime;
+		[ThreadStatic] public static string NoteName;
+ 		[ThreadStatic] public static string NoteDate ;
+ 		[ThreadStatic] public static string NoteID;
+ 		[ThreadStatic] public static string NoteGroupID;
+ 		[ThreadStatic] public static string NoteBody ;
+ 		[ThreadStatic] public static string NoteEgg ;
+		[ThreadStatic] public static string NoteFlower ;
+		[ThreadStatic] public static string NoteTime;
 
 		public Note_Info(){}
 		public static void delete(string Note_ID)
@@ -44,7 +44,7 @@ using WebProvider;namespace logic{
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
 				re=re+"<tr><TD style='WIDTH: 12px'><IMG src='images/number/n"+i+".gif'></td>";
-				re=re+"<TD style='WIDTH: 268px'><a href='OneNote.aspx?NoteId="+Convert.ToString(dr["Note_Id"])+"'>"+Convert.ToString(dr["Note_Title"])+"</a></TD>";
+				re=re+"<TD style='WIDTH: 268px'><a href='OneNote.aspx?NoteId="+Convert.ToString(dr["Note_Id"])+"'>"+System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["Note_Title"]))+"</a></TD>";
 				re=re+"<TD style='WIDTH: 90px'>"+Web_Public.FormatDate(Convert.ToString(dr["Note_Date"]))+"</td></tr>";
 				i++;
 			}
@@ -60,7 +60,7 @@ using WebProvider;namespace logic{
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
 				re=re+"<TR><TD style='WIDTH: 10px'><IMG src='images/birth/z7.gif'></TD>";
-				re=re+"<TD style='WIDTH: 190px'><FONT face='宋体'><a href='OneNote.aspx?NoteID="+Convert.ToString(dr["Note_ID"])+"'>"+Convert.ToString(dr["Note_Title"])+"</a></FONT></TD></tr>";
+				re=re+"<TD style='WIDTH: 190px'><FONT face='宋体'><a href='OneNote.aspx?NoteID="+Convert.ToString(dr["Note_ID"])+"'>"+System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["Note_Title"]))+"</a></FONT></TD></tr>";
 			}
 			re=re+"</table>";
 			return re;
@@ -94,7 +94,7 @@ using WebProvider;namespace logic{
 			//循环显示内容
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
-				re=re+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/folder.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneNote.aspx?NoteID="+Convert.ToString(dr["Note_ID"])+"'>"+Convert.ToString(dr["Note_Title"])+"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Date"])+"</FONT></TD></TR>";
+				re=re+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/folder.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneNote.aspx?NoteID="+Convert.ToString(dr["Note_ID"])+"'>"+System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["Note_Title"]))+"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Date"])+"</FONT></TD></TR>";
 			}
 			re=re+"</TABLE>";
 			return re;
@@ -142,7 +142,7 @@ using WebProvider;namespace logic{
 			System.Data.DataTable dt=Database.ExecuteDataTable(sql);
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
-				dtre=dtre+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/folder.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneNote.aspx?NoteID="+Convert.ToString(dr["Note_ID"])+"'>"+ Convert.ToString(dr["Note_Title"]) +"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Date"])+"</FONT></TD></TR>";
+				dtre=dtre+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/folder.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneNote.aspx?NoteID="+Convert.ToString(dr["Note_ID"])+"'>"+ System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["Note_Title"])) +"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["Note_Date"])+"</FONT></TD></TR>";
 			}
 			if (dtre=="")
 				return "";

@@ -2,17 +2,17 @@ using System;
 using WebProvider;namespace logic{
 	public class Soft_Info
 	{
-        public static string Soft_Name;public static string Soft_Time ;
- 		public static string Soft_Date ;public static string Soft_ReadMe ;
- 		public static string Soft_Egg ;public static string Soft_Flower ;
- 		public static string Soft_Author ;
-		public static string Soft_ID;
-		public static string Soft_Email;
- 		public static string Soft_Size ;
- 		public static string Soft_Version ;public static string Soft_Image ;
- 		public static string Soft_Url1 ;
- 		public static string Soft_Url2 ;
- 		public static string Soft_Url3 ;
+        [ThreadStatic] public static string Soft_Name;[ThreadStatic] public static string Soft_Time ;
+ 		[ThreadStatic] public static string Soft_Date ;[ThreadStatic] public static string Soft_ReadMe ;
+ 		[ThreadStatic] public static string Soft_Egg ;[ThreadStatic] public static string Soft_Flower ;
+ 		[ThreadStatic] public static string Soft_Author ;
+		[ThreadStatic] public static string Soft_ID;
+		[ThreadStatic] public static string Soft_Email;
+ 		[ThreadStatic] public static string Soft_Size ;
+ 		[ThreadStatic] public static string Soft_Version ;[ThreadStatic] public static string Soft_Image ;
+ 		[ThreadStatic] public static string Soft_Url1 ;
+ 		[ThreadStatic] public static string Soft_Url2 ;
+ 		[ThreadStatic] public static string Soft_Url3 ;
 		public Soft_Info(){}
 		public static string NewNineSoft(int account)
 		{
@@ -25,7 +25,7 @@ using WebProvider;namespace logic{
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
 				re=re+"<tr><TD style='WIDTH: 12px'><IMG src='images/number/n"+i+".gif'></td>";
-				re=re+"<TD style='WIDTH: 268px'><a href='OneSoft.aspx?SoftId="+Convert.ToString(dr["Soft_Id"])+"'>"+Convert.ToString(dr["Soft_Name"])+"</a></TD>";
+				re=re+"<TD style='WIDTH: 268px'><a href='OneSoft.aspx?SoftId="+Convert.ToString(dr["Soft_Id"])+"'>"+System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["Soft_Name"]))+"</a></TD>";
 				re=re+"<TD style='WIDTH: 90px'>"+Web_Public.FormatDate(Convert.ToString(dr["Soft_Date"]))+"</td></tr>";
 				i++;
 			}
@@ -41,7 +41,7 @@ using WebProvider;namespace logic{
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
 				re=re+"<TR><TD style='WIDTH: 10px'><IMG src='images/birth/z7.gif'></TD>";
-				re=re+"<TD style='WIDTH: 190px'><FONT face='宋体'><a href='OneSoft.aspx?SoftID="+Convert.ToString(dr["Soft_ID"])+"'>"+Convert.ToString(dr["Soft_Name"])+"</a></FONT></TD></tr>";
+				re=re+"<TD style='WIDTH: 190px'><FONT face='宋体'><a href='OneSoft.aspx?SoftID="+Convert.ToString(dr["Soft_ID"])+"'>"+System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["Soft_Name"]))+"</a></FONT></TD></tr>";
 			}
 			re=re+"</table>";
 			return re;
@@ -64,7 +64,7 @@ using WebProvider;namespace logic{
 			//循环显示内容
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
-				re=re+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneSoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+Convert.ToString(dr["soft_Name"])+"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
+				re=re+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneSoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["soft_Name"]))+"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
 			}
 			re=re+"</TABLE>";
 			return re;
@@ -121,7 +121,7 @@ using WebProvider;namespace logic{
 			System.Data.DataTable dt=Database.ExecuteDataTable(sql);
 			foreach (System.Data.DataRow dr in dt.Rows)
 			{
-				dtre=dtre+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneSoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+ Convert.ToString(dr["soft_Name"]) +"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
+				dtre=dtre+"<TR><TD width='20' style='HEIGHT: 24px'><FONT face='宋体'><IMG src='images/Default/isbest.gif'></FONT></TD><TD style='HEIGHT: 24px' width='368'><FONT face='宋体'><a href='OneSoft.aspx?softID="+Convert.ToString(dr["soft_ID"])+"'>"+ System.Web.HttpUtility.HtmlEncode(Convert.ToString(dr["soft_Name"])) +"</a></FONT></TD><TD width='40' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Time"])+"</FONT></TD><TD width='150' align='center'><FONT face='宋体'>"+Convert.ToString(dr["soft_Date"])+"</FONT></TD></TR>";
 			}
 			if (dtre=="")
 				return "";

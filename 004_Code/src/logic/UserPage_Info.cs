@@ -2,7 +2,7 @@ using System;
 using WebProvider;namespace logic{
 	public class UserPage_Info
 	{
-		public static string UserPage_Title;public static string UserPage_Body ;
+		[ThreadStatic] public static string UserPage_Title;[ThreadStatic] public static string UserPage_Body ;
 		public UserPage_Info(){}
 		public static void GetInfo(string UserPage_id)
 		{

@@ -24,8 +24,14 @@ namespace WebProvider
 			SqlCommand cmd = conn.CreateCommand();		
 			cmd.CommandText = SqlString;
 			conn.Open();
-			cmd.ExecuteNonQuery();
-			conn.Close();		
+			try
+			{
+				cmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				conn.Close();		
+			}
 		}
 
 		//Execute SQL statements and return a data
@@ -35,9 +41,14 @@ namespace WebProvider
 			SqlCommand cmd = conn.CreateCommand();		
 			cmd.CommandText = SqlString;
 			conn.Open();
-			string obj = Convert.ToString(cmd.ExecuteScalar());		
-			conn.Close();	
-			return obj;
+			try
+			{
+				return Convert.ToString(cmd.ExecuteScalar());		
+			}
+			finally
+			{
+				conn.Close();	
+			}
 		}
 
 		//Execute SQL and return a data set

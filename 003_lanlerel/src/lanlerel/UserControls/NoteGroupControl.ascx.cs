@@ -34,7 +34,7 @@ namespace lanlerel.UserControls
 			Note_Info.GetOneNoteByGroup (id);
 			if (Note_Info.NoteID!="")
 			{
-				this.lblNoteName .Text ="<a href='OneNote.aspx?NoteID="+Note_Info.NoteID+"'>"+Note_Info.NoteName+"</a>";
+				this.lblNoteName .Text ="<a href='OneNote.aspx?NoteID="+Note_Info.NoteID+"'>"+Server.HtmlEncode(Note_Info.NoteName)+"</a>";
 				this.lblNoteDate .Text =Web_Public.FormatDate (Note_Info.NoteDate );
 			}
 			else

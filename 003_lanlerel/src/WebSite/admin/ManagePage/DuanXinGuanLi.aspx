@@ -9,8 +9,8 @@
 		<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="3" BorderColor="#99CCFF" BorderWidth="1px">
 			<HeaderStyle Font-Bold="True" BackColor="#99CCFF"></HeaderStyle>
 			<Columns>
-				<asp:BoundColumn DataField="Message_Author" HeaderText="留言人"></asp:BoundColumn>
-				<asp:BoundColumn DataField="Message_Body" HeaderText="内容"></asp:BoundColumn>
+				<asp:TemplateColumn HeaderText="留言人"><ItemTemplate><%# Server.HtmlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem,"Message_Author"))) %></ItemTemplate></asp:TemplateColumn>
+				<asp:TemplateColumn HeaderText="内容"><ItemTemplate><%# Server.HtmlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem,"Message_Body"))) %></ItemTemplate></asp:TemplateColumn>
 				<asp:BoundColumn DataField="Message_Date" HeaderText="时间"></asp:BoundColumn>
 				<asp:TemplateColumn HeaderText="操作">
 					<ItemTemplate>

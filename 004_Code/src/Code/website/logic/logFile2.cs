@@ -19,9 +19,9 @@ namespace logic
 		public static void SetColoumnValue(string TableName,string PrimaryKeyName,
 			string PrimaryKeyValue,string ColoumnName,string ColoumnValue)
 		{
-			string sql="update "+TableName+" set "+ColoumnName+"="+ColoumnValue
+			string sql="update "+TableName+" set "+ColoumnName+"=@p0"
 				+" where "+PrimaryKeyName+"="+PrimaryKeyValue;
-			Database.Execute(sql);
+			Database.Execute(sql,ColoumnValue);
 		}
 	}
 }

@@ -7,10 +7,10 @@ namespace logic
 {
 	public class Board_Info
 	{
-		public static string Board_Name;
-		public static string Board_Body;
-		public static string Board_Order;
-		public static string Board_Align;
+		[ThreadStatic] public static string Board_Name;
+		[ThreadStatic] public static string Board_Body;
+		[ThreadStatic] public static string Board_Order;
+		[ThreadStatic] public static string Board_Align;
 		public Board_Info()
 		{
 			
@@ -19,8 +19,8 @@ namespace logic
 		{
 			ArrayList al=new ArrayList();
 			string sql="select Board_ID From Board_Info"
-			+" where Board_Align='"+align+"' order by Board_order asc";
-			DataTable dt=Database.ExecuteDataTable(sql);
+			+" where Board_Align=@p0 order by Board_order asc";
+			DataTable dt=Database.ExecuteDataTable(sql,align);
 			foreach(DataRow row in dt.Rows)
 				al.Add(System.Convert.ToString(row["Board_ID"]));
 			return al;
@@ -29,8 +29,8 @@ namespace logic
 		{
 			Board_Name="";
 			Board_Body="";
-			string sql="select * From Board_Info where Board_id="+id;
-			DataTable dt=Database.ExecuteDataTable(sql);
+			string sql="select * From Board_Info where Board_id=@p0";
+			DataTable dt=Database.ExecuteDataTable(sql,id);
 			foreach(DataRow row in dt.Rows)
 			{ 
 				Board_Name=System.Convert.ToString(row["Board_Name"]);
@@ -48,9 +48,9 @@ namespace logic
 			string sql="update Board_Info set "
 				+"Board_Align='"+Board_Align
 				+"' ,Board_Name='"+Board_Name+"' ,"
-				+"Board_Body='"+Board_Body+"',Board_Order="+Board_Order
-				+" where Board_id="+Board_id;
-			Database.Execute(sql);
+				+"Board_Body='"+Board_Body+"',Board_Order=@p0"
+				+" where Board_id=@p1";
+			Database.Execute(sql,Board_Order,Board_id);
 		}
 		public static void Delete(long id)
 		{
@@ -63,8 +63,8 @@ namespace logic
 			Board_Align=Database.Replace(Board_Align);
 			Board_Body=Board_Body.Replace("'","");
 		    string sql="insert into Board_Info(Board_Name,Board_Body,Board_Order,Board_Align) values('"
-		        +Board_Name+"','"+Board_Body+"','"+Board_Order+"','"+Board_Align+"')";
-			Database.Execute(sql);
+		        +Board_Name+"','"+Board_Body+"',@p0,'"+Board_Align+"')";
+			Database.Execute(sql,Board_Order);
 		}
 	}
 }

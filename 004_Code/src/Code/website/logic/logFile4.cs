@@ -6,9 +6,9 @@ namespace logic
 {
 	public class JianLi_Info
 	{
-		public static string Author_Text;
-		public static string Author_Body;
-		public static string Author_Order;
+		[ThreadStatic] public static string Author_Text;
+		[ThreadStatic] public static string Author_Body;
+		[ThreadStatic] public static string Author_Order;
 		public JianLi_Info()
 		{
 		
@@ -32,8 +32,8 @@ namespace logic
 			body=body.Replace("'","");
 			name=name.Replace("'","‘");
 			string sql="insert into Author_Info(Author_Text,Author_Body,Author_order) values('"
-				+name+"','"+body+"',"+order+")";
-			Database.Execute(sql);
+				+name+"','"+body+"',@p0)";
+			Database.Execute(sql,order);
 
 		}
 		public static void delete(string id)
@@ -46,13 +46,13 @@ namespace logic
 			body=body.Replace("'","");
 			name=name.Replace("'","‘");
 			string sql="update Author_Info set Author_Text='"+name
-				+"',Author_Body='"+body+"',Author_order="+order+" where Author_id="+id;
-			Database.Execute(sql);
+				+"',Author_Body='"+body+"',Author_order=@p0 where Author_id=@p1";
+			Database.Execute(sql,order,id);
 		}
 		public static void getInfo(string id)
 		{
-			string sql="select * From Author_Info where Author_id="+id;
-			DataTable dt=Database.ExecuteDataTable(sql);
+			string sql="select * From Author_Info where Author_id=@p0";
+			DataTable dt=Database.ExecuteDataTable(sql,id);
 			DataRow row=dt.Rows[0];
 			if(row!=null)
 			{

@@ -9,23 +9,23 @@ namespace logic
 		public Link_Info()
 		{
 		}
-		public static string TextLink;
-		public static string LogoLink;
-		public static string LinkName;
-		public static string LinkPassword;
-		public static string LinkLogo;
-		public static string LinkReadMe;
-		public static string LinkUrl;
-		public static string LinkEmail;
-		public static string Linkqq;
-		public static string Link_Text;
-		public static string Link_ReadMe;
-		public static string Link_logo;
-		public static string Link_Email;
-		public static string Link_qq;
-		public static string Link_Url;
-		public static string Link_Password;
-		public static int Link_IsLogo;
+		[ThreadStatic] public static string TextLink;
+		[ThreadStatic] public static string LogoLink;
+		[ThreadStatic] public static string LinkName;
+		[ThreadStatic] public static string LinkPassword;
+		[ThreadStatic] public static string LinkLogo;
+		[ThreadStatic] public static string LinkReadMe;
+		[ThreadStatic] public static string LinkUrl;
+		[ThreadStatic] public static string LinkEmail;
+		[ThreadStatic] public static string Linkqq;
+		[ThreadStatic] public static string Link_Text;
+		[ThreadStatic] public static string Link_ReadMe;
+		[ThreadStatic] public static string Link_logo;
+		[ThreadStatic] public static string Link_Email;
+		[ThreadStatic] public static string Link_qq;
+		[ThreadStatic] public static string Link_Url;
+		[ThreadStatic] public static string Link_Password;
+		[ThreadStatic] public static int Link_IsLogo;
 		
 		public static void GetLink()
 		{
@@ -52,8 +52,8 @@ namespace logic
 		}
 		public static bool GetLinkByName(string name)
 		{
-			string sql="select * from Link_Info where Link_Text='"+name+"'";         
-			DataTable dt=Database.ExecuteDataTable(sql);
+			string sql="select * from Link_Info where Link_Text=@p0";         
+			DataTable dt=Database.ExecuteDataTable(sql,name);
 			foreach(DataRow row in dt.Rows)
 			{
 				LinkName=System.Convert.ToString(row["Link_Text"]);
@@ -83,12 +83,12 @@ namespace logic
 				+"', Link_Url='"+Url
 				+"', Link_Email='"+Email
 				+"', Link_QQ='"+qq
-				+"',Link_IsLogo="+IsLogo
+				+"',Link_IsLogo=@p0"
 				+" ,Link_Text='"+Name
-				+"' where Link_id="+id;              
+				+"' where Link_id=@p1";              
 			try
 			{
-				Database.Execute(sql);
+				Database.Execute(sql,IsLogo,id);
 				return true;
 			}
 			catch
@@ -103,8 +103,8 @@ namespace logic
 		}
 		public static void GetInfo(string Link_ID)
 		{
-			string sql="select * From Link_Info where Link_ID="+Link_ID;
-			DataTable dt=Database.ExecuteDataTable(sql);
+			string sql="select * From Link_Info where Link_ID=@p0";
+			DataTable dt=Database.ExecuteDataTable(sql,Link_ID);
 			DataRow row=dt.Rows[0];
 			Link_Text=System.Convert.ToString(row["Link_Text"]);
 			Link_ReadMe=System.Convert.ToString(row["Link_ReadMe"]);
@@ -117,8 +117,8 @@ namespace logic
 		}
 		public static bool IsModity(string Link_Text)
 		{
-			string sql="select count(*) From Link_Info where Link_text='"+Link_Text+"'";
-			if(Database.ExecuteOne(sql)=="0")
+			string sql="select count(*) From Link_Info where Link_text=@p0";
+			if(Database.ExecuteOne(sql,Link_Text)=="0")
 				return false;
 			else
 				return true;
@@ -149,8 +149,8 @@ namespace logic
 		}
 		public static string GetID(string NewLink_Name)
 		{
-			string sql="select Link_ID From Link_Info Where Link_Text='"+NewLink_Name+"'";
-			return Database.ExecuteOne(sql);
+			string sql="select Link_ID From Link_Info Where Link_Text=@p0";
+			return Database.ExecuteOne(sql,NewLink_Name);
 		}
 	}
 }

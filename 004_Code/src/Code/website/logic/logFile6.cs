@@ -8,9 +8,9 @@ namespace logic
 		public Menu_Info()
 		{
 		}
-		public static string Menu_Text;
-		public static string  Menu_Url;
-		public static string Menu_Order;
+		[ThreadStatic] public static string Menu_Text;
+		[ThreadStatic] public static string  Menu_Url;
+		[ThreadStatic] public static string Menu_Order;
 		public static string GetMenu()
 		{
 			string s="";
@@ -37,21 +37,21 @@ namespace logic
 		    Menu_Url=Menu_Url.Replace("'","");
 			Menu_Text=Menu_Text.Replace("'","");
 			string sql="insert into Menu_Info(Menu_Text,Menu_Url,Menu_Order) values('"
-				+Menu_Text+"','"+Menu_Url+"',"+Menu_Order+")";
-			Database.Execute(sql);
+				+Menu_Text+"','"+Menu_Url+"',@p0)";
+			Database.Execute(sql,Menu_Order);
 		}
 		public static void update(string Menu_ID,string Menu_Text,string Menu_Url,string Menu_Order)
 		{
 			Menu_Url=Menu_Url.Replace("'","");
 		    Menu_Text=Menu_Text.Replace("'","");
 			string sql="update Menu_Info set Menu_Text='"+Menu_Text
-				+"',Menu_Url='"+Menu_Url+"',Menu_Order="+Menu_Order+" where Menu_ID="+Menu_ID;
-			Database.Execute(sql);					
+				+"',Menu_Url='"+Menu_Url+"',Menu_Order=@p0 where Menu_ID=@p1";
+			Database.Execute(sql,Menu_Order,Menu_ID);					
 		}
 		public static void OneMenu(string Menu_ID)
 		{
-			string sql="select * From Menu_Info where Menu_ID="+Menu_ID;
-			DataTable dt=Database.ExecuteDataTable(sql);
+			string sql="select * From Menu_Info where Menu_ID=@p0";
+			DataTable dt=Database.ExecuteDataTable(sql,Menu_ID);
 			DataRow row=dt.Rows[0];
 			Menu_Text=System.Convert.ToString(row["Menu_Text"]);
 			Menu_Url=System.Convert.ToString(row["Menu_Url"]);

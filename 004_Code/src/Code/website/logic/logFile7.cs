@@ -23,10 +23,10 @@ namespace logic
 					+" <TD style='HEIGHT: 28px' bgColor='#99ccff'>"
 					+System.Convert.ToString(row["Message_Date"])
 					+"<font size='3' color='#ff0000'>"
-					+System.Convert.ToString(row["Message_Author"])
+					+System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(row["Message_Author"]))
 					+"</font><FONT face='宋体'>留言说:</FONT></TD></TR>"
 					+"<TR><TD><FONT face='宋体'>"
-					+System.Convert.ToString(row["Message_Body"])
+					+System.Web.HttpUtility.HtmlEncode(System.Convert.ToString(row["Message_Body"]))
 					+"</FONT></TD></TR></TABLE>";
 			}
 			return s;

@@ -35,8 +35,8 @@ namespace logic
 		}
 		public static void delete(string NewLink_Name)
 		{
-			string sql="delete from NewLink_Info where NewLink_Text='"+NewLink_Name+"'";
-			Database.Execute(sql);
+			string sql="delete from NewLink_Info where NewLink_Text=@p0";
+			Database.Execute(sql,NewLink_Name);
 		}
 	}
 }

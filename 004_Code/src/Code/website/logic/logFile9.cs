@@ -7,9 +7,9 @@ namespace logic
 {
 	public class Note_Group_Info
 	{
-		public static int Orders=0;
-		public static string GroupName="";
-		public static string ReadMe="";
+		[ThreadStatic] public static int Orders=0;
+		[ThreadStatic] public static string GroupName="";
+		[ThreadStatic] public static string ReadMe="";
 		public Note_Group_Info()
 		{
 
@@ -44,8 +44,8 @@ namespace logic
 			Note_Group_Name=Note_Group_Name.Replace("'","‘");
 			string sql="update [Note_Group_Info] set Note_Group_Name='"+Note_Group_Name
 				+"',Note_Group_ReadMe='"+Note_Group_ReadMe
-				+"',Note_Group_Orders="+Note_Group_Orders+" where Note_Group_ID="+Note_Group_ID;
-			Database.Execute(sql);
+				+"',Note_Group_Orders=@p0 where Note_Group_ID=@p1";
+			Database.Execute(sql,Note_Group_Orders,Note_Group_ID);
 		}
 		public static void insert(string Note_Group_Name,string Note_Group_ReadMe,
 			string Note_Group_Orders)
@@ -54,8 +54,8 @@ namespace logic
 			Note_Group_Name=Note_Group_Name.Replace("'","‘");
 			string sql="insert into Note_Group_Info(Note_Group_Name,"
 				+"Note_Group_ReadMe,Note_Group_Orders) values('"
-				+Note_Group_Name+"','"+Note_Group_ReadMe+"',"+Note_Group_Orders+")";
-			Database.Execute(sql);
+				+Note_Group_Name+"','"+Note_Group_ReadMe+"',@p0)";
+			Database.Execute(sql,Note_Group_Orders);
 		}
 		public static void delete(string Note_Group_ID)
 		{

@@ -109,6 +109,8 @@ namespace GarlaRel.WebCommon.UserClass
 		public void GetUserInfoById(int userId,ref UserInfo userInfo)
 		{
 			SqlDataReader module = SqlHelper.ExecuteReader(ConnectionString,"Users_Reader_ById",userId);
+			try
+			{
 			if(module.Read())
 			{
 				userInfo.ID = userId;
@@ -121,9 +123,9 @@ namespace GarlaRel.WebCommon.UserClass
 					userInfo.Auswer = module["u_auswer"].ToString();
 				if(module["u_name"] != null)
 					userInfo.Name = module["u_name"].ToString();
-				if(module["u_birthday"] != null)
+				if(module["u_birthday"] != DBNull.Value)
 					userInfo.Birthday = Convert.ToDateTime(module["u_birthday"]);
-				if(module["u_auswer"] != null)
+				if(module["u_sex"] != DBNull.Value)
 					userInfo.Sex = Convert.ToByte(module["u_sex"]);
 				if(module["u_mail"] != null)
 					userInfo.Mail = module["u_mail"].ToString();
@@ -141,20 +143,24 @@ namespace GarlaRel.WebCommon.UserClass
 					userInfo.Url = module["u_url"].ToString();
 				if(module["u_remark"] != null)
 					userInfo.Remark = module["u_remark"].ToString();
-				if(module["u_level"] != null)
+				if(module["u_level"] != DBNull.Value)
 					userInfo.Level = Convert.ToInt32(module["u_level"]);
-				if(module["u_type"] != null)
+				if(module["u_type"] != DBNull.Value)
 					userInfo.Type = Convert.ToInt32(module["u_type"]);
-				if(module["u_roles"] != null)
+				if(module["u_roles"] != DBNull.Value)
 					userInfo.Roles = Convert.ToInt32(module["u_roles"]);
-				if(module["u_regdate"] != null)
+				if(module["u_regdate"] != DBNull.Value)
 					userInfo.RegDate = Convert.ToDateTime(module["u_regdate"]);
-				if(module["u_auditing"] != null)
+				if(module["u_auditing"] != DBNull.Value)
 					userInfo.Auditing = Convert.ToByte(module["u_auditing"]);
                 if (module["u_picture"] != null)
                     userInfo.Picture = module["u_picture"].ToString();
 			}
+			}
+			finally
+			{
 			module.Close();
+			}
 		}
 		#endregion
 		#region 添加用户基本信息

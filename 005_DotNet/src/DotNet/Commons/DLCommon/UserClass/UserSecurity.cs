@@ -149,7 +149,7 @@ namespace GarlaRel.WebCommon.UserClass
 			}
 			if(thisSql != "")
 			{
-				int roles = Convert.ToInt32( HttpContext.Current.Request.Cookies["login"]["roles"]);
+				int roles = Convert.ToInt32( System.Web.Security.FormsAuthentication.Decrypt(HttpContext.Current.Request.Cookies["login"]["roles"]).UserData);
 				IsExists = (int)SqlHelper.ExecuteScalar(ConnectionString,"user_auditing",thisSql.ToLower(),roles);
 			}
 			return (IsExists > 0?true:false);
@@ -338,7 +338,7 @@ namespace GarlaRel.WebCommon.UserClass
 				HttpContext.Current.Response.Cookies["login"]["loginname"] = loginName;
 				HttpContext.Current.Response.Cookies["login"]["level"] = dataReader["u_level"].ToString();
 				HttpContext.Current.Response.Cookies["login"]["type"] = dataReader["u_type"].ToString();
-				HttpContext.Current.Response.Cookies["login"]["roles"] = dataReader["u_roles"].ToString();
+				HttpContext.Current.Response.Cookies["login"]["roles"] = System.Web.Security.FormsAuthentication.Encrypt(new System.Web.Security.FormsAuthenticationTicket(1,loginName,DateTime.Now,DateTime.Now.AddDays(7),true,dataReader["u_roles"].ToString()));
 				Islogin = true;
 			}
 			dataReader.Close();
