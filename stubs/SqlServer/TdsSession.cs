@@ -173,19 +173,23 @@ class TdsSession
 
     Tokens BatchResponse(byte[] data)
     {
-        // TDS 7.2+ batches start with ALL_HEADERS: a 4-byte total length covering the headers.
-        int skip = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
-        if (skip < 4 || skip > data.Length) skip = 0;
+        int skip = HeadersEnd(data);
         string sql = Encoding.Unicode.GetString(data, skip, data.Length - skip);
         return Results(engine.ExecuteBatch(sql));
+    }
+
+    // TDS 7.2+ batches and RPCs start with ALL_HEADERS: a 4-byte total length covering the headers.
+    static int HeadersEnd(byte[] data)
+    {
+        int end = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
+        return end < 4 || end > data.Length ? 0 : end;
     }
 
     // A command with parameters comes as the RPC sp_executesql: ALL_HEADERS, the procedure (name or id) and its
     // option flags, then the parameters: @stmt, @params (the declarations), and the values, each name, status, type, value.
     Tokens RpcResponse(byte[] data)
     {
-        int pos = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
-        if (pos < 4 || pos > data.Length) pos = 0;
+        int pos = HeadersEnd(data);
         int nameLength = BitConverter.ToUInt16(data, pos);
         pos += 2 + (nameLength == 0xFFFF ? 2 : nameLength * 2) + 2;
         var parameters = new List<(string Name, string Value)>();
