@@ -1,5 +1,5 @@
 -- lanlerel: the site's schema and seed rows (Microsoft SQL Server, T-SQL)
--- Tables and columns as the logic classes (004_Code) and the admin pages read and write them.
+-- Tables and columns as the logic classes (logic/) and the admin pages read and write them.
 
 CREATE TABLE Admin_Info (
 	Admin_ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
