@@ -1,5 +1,5 @@
 // Starts the SQL Server stand-in on a fresh SQLite file and a free port, then fastcgi-mono-server4 over a copy of
-// the built web root whose web.config points at that port, and nginx in front of it (003_lanlerel/nginx.conf),
+// the built web root whose web.config points at that port, and nginx in front of it (nginx.conf),
 // all on free ports; stops them at the end. The fixture builds nothing.
 using System.Diagnostics;
 using System.Net;
@@ -20,18 +20,18 @@ public sealed class SiteFixture : IDisposable
     public SiteFixture()
     {
         tempDir = Directory.CreateTempSubdirectory("lanlerel-test-").FullName;
-        string webRoot = Path.Combine(tempDir, "WebSite");
-        Copy(Path.Combine(Root, "003_lanlerel/src/WebSite"), webRoot);
+        string webRoot = Path.Combine(tempDir, "lanlerel");
+        Copy(Path.Combine(Root, "lanlerel"), webRoot);
         int dbPort = FreePort();
         string config = Path.Combine(webRoot, "web.config");
         File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), @"127\.0\.0\.1,\d+", "127.0.0.1," + dbPort));
         dataFile = Path.Combine(tempDir, "lanlerel.db");
-        db = Start("dotnet", $"\"{Path.Combine(Root, "stubs/SqlServer/bin/out/SqlServer.dll")}\" {dbPort} \"{dataFile}\" \"{Path.Combine(Root, "003_lanlerel/db/lanlerel.sql")}\"");
+        db = Start("dotnet", $"\"{Path.Combine(Root, "stubs/SqlServer/bin/out/SqlServer.dll")}\" {dbPort} \"{dataFile}\" \"{Path.Combine(Root, "db/lanlerel.sql")}\"");
         WaitForPort(dbPort);
         int port = FreePort(), fcgiPort = FreePort();
         fcgi = Start("fastcgi-mono-server4", $"/applications=/:\"{webRoot}\" /socket=tcp:127.0.0.1:{fcgiPort}");
         string nginxConf = Path.Combine(tempDir, "nginx.conf");
-        File.WriteAllText(nginxConf, File.ReadAllText(Path.Combine(Root, "003_lanlerel/nginx.conf")).Replace("@ROOT@", webRoot)
+        File.WriteAllText(nginxConf, File.ReadAllText(Path.Combine(Root, "nginx.conf")).Replace("@ROOT@", webRoot)
             .Replace("@PORT@", port.ToString()).Replace("@FCGI_PORT@", fcgiPort.ToString()).Replace("@DIR@", tempDir));
         web = Start("nginx", $"-c \"{nginxConf}\" -p \"{tempDir}\"");
         WaitForPort(fcgiPort);
