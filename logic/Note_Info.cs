@@ -1,5 +1,8 @@
 using System;
-using WebProvider;namespace logic{
+using WebProvider;
+
+namespace logic
+{
 	public class Note_Info
 	{
 		[ThreadStatic] public static string NoteName;

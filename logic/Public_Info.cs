@@ -1,5 +1,8 @@
 using System;
-using WebProvider;namespace logic{
+using WebProvider;
+
+namespace logic
+{
 	public class Public_Info
 	{
 		public Public_Info(){}

@@ -1,5 +1,8 @@
 using System;
-using WebProvider;namespace logic{
+using WebProvider;
+
+namespace logic
+{
 	public class Soft_Info
 	{
         [ThreadStatic] public static string Soft_Name;[ThreadStatic] public static string Soft_Time ;

@@ -1,5 +1,8 @@
 using System;
-using WebProvider;namespace logic{
+using WebProvider;
+
+namespace logic
+{
 	public class UserPage_Info
 	{
 		[ThreadStatic] public static string UserPage_Title;[ThreadStatic] public static string UserPage_Body ;

@@ -1,6 +1,8 @@
 using System;
 using System.Text;
-using WebProvider;namespace logic
+using WebProvider;
+
+namespace logic
 {
 	public class Web_Public
 	{
