@@ -1,4 +1,4 @@
-<%@ Page Language="c#" AutoEventWireup="false" Inherits="lanlerel.ZiDiYiYeGuanLi" ContentType="text/html; charset=utf-8" %>
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="lanlerel.admin.ManagePage.ZiDiYiYeGuanLi" ContentType="text/html; charset=utf-8" %>
 <%@ Register TagPrefix="uc1" TagName="Auditing" Src="../controls/Auditing.ascx" %>
 <html>
 <head><title>自定义页面管理</title></head>

@@ -1,4 +1,4 @@
-namespace lanlerel
+namespace lanlerel.admin.ManagePage
 {
 	using System;
 	using System.Web;
