@@ -132,13 +132,13 @@ namespace lanlerel
 		private void btnGoToPage_Click(object sender, System.EventArgs e)
 		{
 			
-			long num1,num2,num3;
-			num1=Convert.ToInt64(txtPageCount.Text.Trim());
-			num2=Convert.ToInt64(lblCurrentPage.Text.Substring(lblCurrentPage.Text.IndexOf("/")+1));
-			num3=Convert.ToInt64(lblCurrentPage.Text.Substring(0,lblCurrentPage.Text.IndexOf("/")));
-			if(num1==num3)
+			long page,totalPage,currPage;
+			page=Convert.ToInt64(txtPageCount.Text.Trim());
+			totalPage=Convert.ToInt64(lblCurrentPage.Text.Substring(lblCurrentPage.Text.IndexOf("/")+1));
+			currPage=Convert.ToInt64(lblCurrentPage.Text.Substring(0,lblCurrentPage.Text.IndexOf("/")));
+			if(page==currPage)
 				return;
-			if(num1>num2)
+			if(page>totalPage)
 				return;
 			Response.Redirect("Message.aspx?Page="+txtPageCount.Text.Trim());
 

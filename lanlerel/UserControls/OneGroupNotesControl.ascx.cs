@@ -61,19 +61,19 @@ namespace lanlerel.UserControls
 			// 从当前页往回翻， 每次最多5页
 			if(CurrentPage%5 == 0)
 			{
-				long tem2;
-				bool tem3 = true;//用来判断表格是单行否
-				if(CurrentPage % 2 != 0) tem3 = true; else tem3 = false;
+				long n;
+				bool isWhite = true;//用来判断表格是单行否
+				if(CurrentPage % 2 != 0) isWhite = true; else isWhite = false;
 				// 能被5整除
-				for(tem2 = CurrentPage- 4; tem2 <= CurrentPage; tem2++)
+				for(n = CurrentPage- 4; n <= CurrentPage; n++)
 				{
-                    if (tem3)
+                    if (isWhite)
                     {  
 						strPageContent = strPageContent + 
 							"<TD align='center' bgColor='#66ccff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" +
-							Group_id + "&Page=" + tem2 +"'>"+tem2+"</a></FONT></TD>";
+							Group_id + "&Page=" + n +"'>"+n+"</a></FONT></TD>";
 						
-						tem3 = false;
+						isWhite = false;
                         
 					}
 					else
@@ -81,79 +81,79 @@ namespace lanlerel.UserControls
 						strPageContent = strPageContent + 
 							"<TD align='center' bgColor='#3399ff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" +
 							Group_id +
-                            "&Page=" + tem2 +"'>"+tem2+"</a></FONT></TD>";
-						tem3 = true;
+                            "&Page=" + n +"'>"+n+"</a></FONT></TD>";
+						isWhite = true;
 					}
 				}
 			}
 			else
 			{
 				
-				long tem1;
-				bool tem3 = true;
-				if(CurrentPage % 2 != 0) tem3 = true; else tem3 = false;
+				long n;
+				bool isWhite = true;
+				if(CurrentPage % 2 != 0) isWhite = true; else isWhite = false;
 				// 不可以整除
-				for(tem1 = CurrentPage; tem1 % 5 != 0 ; tem1--)
+				for(n = CurrentPage; n % 5 != 0 ; n--)
 				{
 					
-					if(tem3)
+					if(isWhite)
 					{
 						strPageContent = "<TD align='center' bgColor='#66ccff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" + 
 							Group_id +
-                            "&Page=" + tem1 +"'>"+tem1+"</a></FONT></TD>" + strPageContent;
-						tem3 = false;
+                            "&Page=" + n +"'>"+n+"</a></FONT></TD>" + strPageContent;
+						isWhite = false;
 					}
 					else
 					{
 						strPageContent = "<TD align='center' bgColor='#3399ff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" + 
 							Group_id +
-                            "&Page=" + tem1 +"'>"+tem1+"</a></FONT></TD>" + strPageContent;
-						tem3 = true;
+                            "&Page=" + n +"'>"+n+"</a></FONT></TD>" + strPageContent;
+						isWhite = true;
 					} 
 				}
 				//先执行上一个循环才可以执行这个下一个循环
-				for(tem1 = CurrentPage+1; tem1 % 5 != 0; tem1++)
+				for(n = CurrentPage+1; n % 5 != 0; n++)
 				{
-                    if (tem1 >= PageCount)
+                    if (n >= PageCount)
                     {
                         break;
                     }
-					if(tem3)
+					if(isWhite)
 					{
 						strPageContent = strPageContent + 
 							"<TD align='center' bgColor='#66ccff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" +
 							Group_id +
-                            "&Page=" + tem1 +"'>"+tem1+"</a></FONT></TD>";
-						tem3 = false;
+                            "&Page=" + n +"'>"+n+"</a></FONT></TD>";
+						isWhite = false;
 					}
 					else
 					{
 						strPageContent = strPageContent + 
 							"<TD align='center' bgColor='#3399ff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" +
 							Group_id +
-                            "&Page=" + tem1 +"'>"+tem1+"</a></FONT></TD>";
-						tem3 = true;
+                            "&Page=" + n +"'>"+n+"</a></FONT></TD>";
+						isWhite = true;
 					} 
 
 				}
                 //如果这个是最后一页，结束
                 if (CurrentPage != PageCount)
                 {
-                    if (tem3)
+                    if (isWhite)
                     {
                         strPageContent = strPageContent +
                             "<TD align='center' bgColor='#66ccff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" +
                             Group_id +
-                            "&Page=" + tem1 + "'>" + tem1 + "</a></FONT></TD>";
-                        tem3 = false;
+                            "&Page=" + n + "'>" + n + "</a></FONT></TD>";
+                        isWhite = false;
                     }
                     else
                     {
                         strPageContent = strPageContent +
                             "<TD align='center' bgColor='#3399ff'><FONT face='宋体'><a href='GroupNote.aspx?NoteGroupID=" +
                             Group_id +
-                            "&Page=" + tem1 + "'>" + tem1 + "</a></FONT></TD>";
-                        tem3 = true;
+                            "&Page=" + n + "'>" + n + "</a></FONT></TD>";
+                        isWhite = true;
                     } 
                 }
             }
@@ -191,11 +191,11 @@ namespace lanlerel.UserControls
 
         private void btnGoToPage_Click(object sender, System.EventArgs e)
         {
-            long conserver = System.Convert.ToInt64(txtPageCount.Text.Trim());
+            long page = System.Convert.ToInt64(txtPageCount.Text.Trim());
             long count = System.Convert.ToInt64(lblCurrentPage.Text.Substring(lblCurrentPage.Text.IndexOf("/")+1));
             long current = System.Convert.ToInt64(lblCurrentPage.Text.Substring(0,lblCurrentPage.Text.IndexOf("/")));
-            if(conserver==current) return;
-            if(conserver>count) return;
+            if(page==current) return;
+            if(page>count) return;
             Response.Redirect("GroupNote.aspx?NoteGroupID="+lblid.Text+ "&Page=" + txtPageCount.Text.Trim());
         }
 
