@@ -229,18 +229,15 @@ namespace Provider
 			{
 				
 				case "access" : 
-					AccessDB tmpAccess = new AccessDB(ConnectionString);
-					returnDatabase = tmpAccess;
+					returnDatabase = new AccessDB(ConnectionString);
 					break;
 				
 				case "sqlserver" : 
-					SqlServerDB tmpSql = new SqlServerDB(ConnectionString);
-					returnDatabase = tmpSql;
+					returnDatabase = new SqlServerDB(ConnectionString);
 					break;
 				
 				case "oracle" : 
-					OracleDB tmpOracle = new OracleDB(ConnectionString);
-					returnDatabase = tmpOracle;
+					returnDatabase = new OracleDB(ConnectionString);
 					break;
 			}
 			

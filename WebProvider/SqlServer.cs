@@ -14,8 +14,7 @@ namespace WebProvider
 		//Create an connection
 		public static SqlConnection GetConn()
 		{
-			SqlConnection conn = new SqlConnection(ConnectionString);		
-			return conn;
+			return new SqlConnection(ConnectionString);
 		}
 		//Execute SQL statements and return no data
 		public static void Execute(string SqlString)

@@ -36,7 +36,7 @@ namespace lanlerel
             //设置每次进入就会增加最高在线人数
             Application.Lock();
             Application["Total"] = Convert.ToInt64(Public_Info.GetBody("总访问量"))+1;
-            Public_Info.SetBody(Convert.ToString(Application["Total"]).ToString(),"总访问量");
+            Public_Info.SetBody(Convert.ToString(Application["Total"]),"总访问量");
             Application["online"] = Convert.ToInt64(Application["online"]) + 1;
             if(myHigh < Convert.ToInt64(Application["online"]))
                 Public_Info.SetBody(Convert.ToString(Application["online"]),"最高在线");

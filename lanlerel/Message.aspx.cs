@@ -273,7 +273,7 @@ namespace lanlerel
 				return;
 			}
 
-			if(content1.Value.ToString().Length<10)
+			if(content1.Value.Length<10)
 			{
 				Response.Write("<script language=javascript>alert('留言不能小于10个字符!');</script>");
 				showYanZhengMa();
@@ -282,7 +282,7 @@ namespace lanlerel
             string IsHome="";
 			if(RadioButton1.Checked) IsHome="1";
 			else IsHome="0";
-			logic.Message_Info.AddMessage(txtAuthor.Text.Trim(),content1.Value.ToString(),IsHome);
+			logic.Message_Info.AddMessage(txtAuthor.Text.Trim(),content1.Value,IsHome);
 
 			Response.Redirect("Message.aspx?Page=1");
 			showYanZhengMa();

@@ -27,7 +27,7 @@ namespace lanlerel
 					return;
 				}
 
-				string key=Convert.ToString(Request.QueryString["key"]);
+				string key=Request.QueryString["key"];
 				//显示网页标题
 				Response.Write(lanlerel.Title.PrintTitle("搜索-"+key));
 				

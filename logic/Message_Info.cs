@@ -33,10 +33,8 @@ namespace logic
 		}
 		public static string MessageTotal()
 		{
-			string s="";
 			string sql="select Count(*) From Message_Info where Message_IsShow=1";
-			s=System.Convert.ToString(Database.ExecuteOne(sql));
-			return s;
+			return Database.ExecuteOne(sql);
 		}
 		public static void AddMessage(string author,string body,string IsShow)
 		{

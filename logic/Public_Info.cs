@@ -10,7 +10,7 @@ namespace logic
 		public static string GetBody(string name)
 		{
 			string sql="select public_Body from Public_Info where public_Name='"+Web_Public.SqlText(name)+"'";
-			return Convert.ToString(Database.ExecuteOne(sql));
+			return Database.ExecuteOne(sql);
 		}
 		//修改常用网页内容方法//
 		public static void SetBody(string body,string name)

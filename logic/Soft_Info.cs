@@ -51,11 +51,9 @@ namespace logic
 		}
 		public static string SoftTotal()
 		{
-			string re="";
 			string sql="select Count(*) From Soft_Info";
-			re=Convert.ToString(Database.ExecuteOne(sql));
 			//最后把存入字符串的值返回
-			return re;		
+			return Database.ExecuteOne(sql);
 		}
 		public static string showSofts(long Page,long Count)
 		{

@@ -65,11 +65,11 @@ namespace lanlerel.admin.ManagePage
 		{
 			if(ViewState["id"].ToString()!="0")
 			{
-				logic.Board_Info.Update(ViewState["id"].ToString(),this.txtName.Text.Trim(),this.content1.Value.ToString(),this.txtOrder.Text.Trim(),lstAlign.Value.ToString().Trim());
+				logic.Board_Info.Update(ViewState["id"].ToString(),this.txtName.Text.Trim(),this.content1.Value,this.txtOrder.Text.Trim(),lstAlign.Value.Trim());
 			}
 			else
 			{
-				logic.Board_Info.insert(this.txtName.Text.Trim(),this.content1.Value.ToString(),this.txtOrder.Text.Trim(),lstAlign.Value.ToString().Trim());
+				logic.Board_Info.insert(this.txtName.Text.Trim(),this.content1.Value,this.txtOrder.Text.Trim(),lstAlign.Value.Trim());
 				this.Response.Write("<script language=javascript>alert('添加新版面成功!');</script>");
 			}	
 			Response.Redirect("BanMianGuanLi.aspx?PageNo=1");

@@ -47,7 +47,7 @@ namespace lanlerel.admin.ManagePage
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			logic.Public_Info.SetBody(this.content1.Value.ToString(),"公告");
+			logic.Public_Info.SetBody(this.content1.Value,"公告");
 		}
 	}
 }

@@ -68,7 +68,7 @@ namespace lanlerel.admin.ManagePage
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			AllTable.SetColoumnValue(ViewState["TableName"].ToString(),ViewState["PrimaryKeyName"].ToString(),ViewState["PrimaryKeyValue"].ToString(),ViewState["ColoumnName"].ToString(),content1.Value.ToString());
+			AllTable.SetColoumnValue(ViewState["TableName"].ToString(),ViewState["PrimaryKeyName"].ToString(),ViewState["PrimaryKeyValue"].ToString(),ViewState["ColoumnName"].ToString(),content1.Value);
 		}
 	}
 }

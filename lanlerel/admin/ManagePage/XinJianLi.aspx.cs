@@ -66,11 +66,11 @@ namespace lanlerel.admin.ManagePage
 		{
 			if(ViewState["id"].ToString()!="0")
 			{
-				JianLi_Info.update(ViewState["id"].ToString(),txtName.Text.Trim(),content1.Value.ToString(),txtOrder.Text.Trim());
+				JianLi_Info.update(ViewState["id"].ToString(),txtName.Text.Trim(),content1.Value,txtOrder.Text.Trim());
 			}
 			else
 			{
-				JianLi_Info.insert(txtName.Text.Trim(),content1.Value.ToString(),txtOrder.Text.Trim());
+				JianLi_Info.insert(txtName.Text.Trim(),content1.Value,txtOrder.Text.Trim());
 				Response.Write("<script language=javascript>alert('添加新简历项成功!');</script>");
 			}
 			Response.Redirect("JianLiGuanLi.aspx?PageNo=1");

@@ -73,11 +73,11 @@ namespace lanlerel.admin.ManagePage
 		{
 			if (this.ViewState["id"].ToString()!="0")
 				Note_Info.update(this.ViewState["id"].ToString(),this.txtName.Text.Trim ()
-					,this.content1.Value.ToString (),ddlGroup.SelectedValue);
+					,this.content1.Value,ddlGroup.SelectedValue);
 			else
 			{
 				Note_Info.insert(this.txtName.Text.Trim ()
-					,this.content1.Value.ToString (),ddlGroup.SelectedValue);
+					,this.content1.Value,ddlGroup.SelectedValue);
 				Response.Write("<script language=javascript>alert('添加日记成功!');</script>");
 
 			}

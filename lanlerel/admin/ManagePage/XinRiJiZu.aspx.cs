@@ -65,11 +65,11 @@ namespace lanlerel.admin.ManagePage
 		{
 			if (this.ViewState["id"].ToString()!="0")
 				Note_Group_Info.update(this.ViewState["id"].ToString(),this.txtName.Text.Trim ()
-					,this.content1.Value.ToString (),this.txtOrder.Text.Trim ());
+					,this.content1.Value,this.txtOrder.Text.Trim ());
 			else
 			{
 				Note_Group_Info.insert(this.txtName.Text.Trim ()
-					,this.content1.Value.ToString (),this.txtOrder.Text.Trim ());
+					,this.content1.Value,this.txtOrder.Text.Trim ());
 				Response.Write("<script language=javascript>alert('添加新组成功!');</script>");
 			}
 			Response.Redirect ("RiJiZuGuanLi.aspx?PageNo=1");

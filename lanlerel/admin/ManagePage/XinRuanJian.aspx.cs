@@ -89,13 +89,13 @@ namespace lanlerel.admin.ManagePage
 				Soft_Info.update (this.ViewState["id"].ToString (),this.txtName.Text.Trim ()
 					,this.txtVersion.Text.Trim (),this.txtUrl1.Text.Trim (),this.txtUrl2.Text.Trim ()
 					,this.txtUrl3.Text.Trim (),this.txtSize.Text.Trim (),this.txtAuthor.Text.Trim ()
-					,this.txtEmail.Text.Trim (),this.txtImage.Text.Trim (),this.content1 .Value.ToString());
+					,this.txtEmail.Text.Trim (),this.txtImage.Text.Trim (),this.content1 .Value);
 			else
 			{
 				Soft_Info.insert (this.txtName.Text.Trim ()
 					,this.txtVersion.Text.Trim (),this.txtUrl1.Text.Trim (),this.txtUrl2.Text.Trim ()
 					,this.txtUrl3.Text.Trim (),this.txtSize.Text.Trim (),this.txtAuthor.Text.Trim ()
-					,this.txtEmail.Text.Trim (),this.txtImage.Text.Trim (),this.content1 .Value.ToString());
+					,this.txtEmail.Text.Trim (),this.txtImage.Text.Trim (),this.content1 .Value);
 				Response.Write("<script language=javascript>alert('添加软件成功!');</script>");
 
 			}

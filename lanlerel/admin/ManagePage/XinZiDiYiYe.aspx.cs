@@ -64,11 +64,11 @@ namespace lanlerel.admin.ManagePage
 			if (this.ViewState["id"].ToString ()!="0")
 				//修改
 				UserPage_Info.update(this.ViewState["id"].ToString(),this.txtName.Text.Trim ()
-					,this.content1.Value.ToString ());
+					,this.content1.Value);
 			else
 			{
 				UserPage_Info.insert(this.txtName.Text.Trim ()
-					,this.content1.Value.ToString ());
+					,this.content1.Value);
 				Response.Write("<script language=javascript>alert('添加日记成功!');</script>");
 
 			}
