@@ -28,10 +28,6 @@ namespace Provider
 			{
 				tmpCmd.ExecuteNonQuery();
 			}
-			catch (System.Exception ex)
-			{
-				throw;
-			}
 			finally
 			{
 				conn.Close();
@@ -51,10 +47,6 @@ namespace Provider
 			{
 				MyAdapter.Fill(MyTable);
 			}
-			catch (System.Exception ex)
-			{
-				throw;
-			}
 			finally
 			{
 				conn.Close();
@@ -72,10 +64,6 @@ namespace Provider
 			try
 			{
 				tmpObj = tmpCmd.ExecuteScalar();
-			}
-			catch (System.Exception ex)
-			{
-				throw;
 			}
 			finally
 			{

@@ -29,10 +29,6 @@ namespace Provider
 			{
 				tmpCmd.ExecuteNonQuery();
 			}
-			catch (System.Exception ex)
-			{
-				throw;
-			}
 			finally
 			{
 				conn.Close();
@@ -52,10 +48,6 @@ namespace Provider
 			{
 				MyAdapter.Fill(MyTable);
 			}
-			catch (System.Exception ex)
-			{
-				throw;
-			}
 			finally
 			{
 				conn.Close();
@@ -73,10 +65,6 @@ namespace Provider
 			try
 			{
 				tmpObj = tmpCmd.ExecuteScalar();
-			}
-			catch (System.Exception ex)
-			{
-				throw;
 			}
 			finally
 			{
@@ -116,10 +104,6 @@ namespace Provider
 			{
 				tmpCmd.ExecuteNonQuery();
 			}
-			catch (System.Exception ex)
-			{
-				throw;
-			}
 			finally
 			{
 				conn.Close();
@@ -139,10 +123,6 @@ namespace Provider
 			{
 				MyAdapter.Fill(MyTable);
 			}
-			catch (System.Exception ex)
-			{
-				throw;
-			}
 			finally
 			{
 				conn.Close();
@@ -160,10 +140,6 @@ namespace Provider
 			try
 			{
 				tmpObj = tmpCmd.ExecuteOracleScalar();
-			}
-			catch (System.Exception ex)
-			{
-				throw;
 			}
 			finally
 			{
