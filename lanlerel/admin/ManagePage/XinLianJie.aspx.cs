@@ -86,12 +86,12 @@ namespace lanlerel.admin.ManagePage
 				Islogo="1";
 			if(ViewState["id"].ToString()!="0")
 			{
-				string pwdd;
+				string password;
 				if(txtPwd.Text=="")
-					pwdd=Convert.ToString(ViewState["pwd"]);
+					password=Convert.ToString(ViewState["pwd"]);
 				else
-					pwdd=txtPwd.Text;
-				Link_Info.Update(ViewState["id"].ToString(),txtName.Text.Trim(),pwdd,txtLogo.Text.Trim(),
+					password=txtPwd.Text;
+				Link_Info.Update(ViewState["id"].ToString(),txtName.Text.Trim(),password,txtLogo.Text.Trim(),
 					txtReadMe.Text.Trim(),txtUrl.Text.Trim(),txtEmail.Text.Trim(),txtQQ.Text.Trim(),Islogo);
 			}
 			else
