@@ -1,4 +1,4 @@
-// The admin area over HTTP: one test per job of the admin issue (signed in through login.aspx), then the error paths.
+// The admin area over HTTP: a test for each thing it does (signed in through login.aspx), then the error paths.
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;

@@ -1,4 +1,4 @@
-// The public site over HTTP: one test per job of the public-site issue, then the error paths the pages check.
+// The public site over HTTP: a test for each thing it does, then the error paths the pages check.
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
