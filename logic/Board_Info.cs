@@ -29,6 +29,8 @@ namespace logic
 		{
 			Board_Name="";
 			Board_Body="";
+			Board_Align="";
+			Board_Order="";
 			string sql="select * From Board_Info where Board_id=@p0";
 			DataTable dt=Database.ExecuteDataTable(sql,id);
 			foreach(DataRow row in dt.Rows)

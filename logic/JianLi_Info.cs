@@ -51,9 +51,10 @@ namespace logic
 		}
 		public static void getInfo(string id)
 		{
+			Author_Text="";Author_Body="";Author_Order="";
 			string sql="select * From Author_Info where Author_id=@p0";
 			DataTable dt=Database.ExecuteDataTable(sql,id);
-			DataRow row=dt.Rows[0];
+			DataRow row=dt.Rows.Count==0?null:dt.Rows[0];
 			if(row!=null)
 			{
 				Author_Text=System.Convert.ToString(row["Author_Text"]);

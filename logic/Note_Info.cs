@@ -104,7 +104,7 @@ namespace logic
 		}
 		public static void GetOneNoteInfo(long id)
 		{
-			NoteName="";NoteBody="";NoteID="";NoteDate="";NoteEgg="";NoteFlower="";NoteTime="";
+			NoteName="";NoteBody="";NoteID="";NoteDate="";NoteEgg="";NoteFlower="";NoteTime="";NoteGroupID="";
 			string sql="select * From Note_Info where Note_id="+id;
 			//获取一行
 			System.Data.DataTable dt=Database.ExecuteDataTable(sql);

@@ -89,7 +89,7 @@ namespace logic
 
 		public static void GetOneSoftInfo(long id)
 		{
-			Soft_Name="";Soft_Time="";Soft_Date="";Soft_ReadMe="";Soft_Egg="";Soft_Flower="";Soft_Author="";Soft_ID="";Soft_Email="";Soft_Size="";Soft_Version="";Soft_Image="";
+			Soft_Name="";Soft_Time="";Soft_Date="";Soft_ReadMe="";Soft_Egg="";Soft_Flower="";Soft_Author="";Soft_ID="";Soft_Email="";Soft_Size="";Soft_Version="";Soft_Image="";Soft_Url1="";Soft_Url2="";Soft_Url3="";
 			string sql="select * From Soft_Info where Soft_Id="+id;
 			//获取一行
 			System.Data.DataTable dt=Database.ExecuteDataTable(sql);

@@ -10,11 +10,12 @@ namespace logic
 		public static string HtmlEncode(string str)  
 		{  
 			string s  = str;
+			s=s.Replace("&", "&amp;");  
 			s=s.Replace("<", "&lt;");  
 			s=s.Replace(">", "&gt;");  
 			s=s.Replace(" ", "&nbsp;");  
 			s=s.Replace("\"", "&quot;");  
-			s=s.Replace("\'", "&#39");  
+			s=s.Replace("\'", "&#39;");  
 			s=s.Replace("\r","");
 			s=s.Replace("\n","<br>");
 			return s;  
