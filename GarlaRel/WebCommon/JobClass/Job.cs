@@ -31,6 +31,8 @@ namespace GarlaRel.WebCommon.JobClass
 					else
 					{
 						SqlDataReader r=SqlHelper.ExecuteReader(ConnectionString,"Job_reader_byId",jobInfo.ID);
+						try
+						{
 						if (r.Read())
 						{
 							jobInfo.Title=r["j_title"].ToString();
@@ -45,7 +47,11 @@ namespace GarlaRel.WebCommon.JobClass
 							jobInfo.Remark=r["j_remark"].ToString();
 							jobInfo.Auditing=Convert.ToByte(r["j_auditing"]);
 						}
+						}
+						finally
+						{
 						r.Close();
+						}
 					}
 					break;
 				case ExecuteMethod.Insert:

@@ -31,6 +31,8 @@ namespace GarlaRel.WebCommon.NewsClass
 					else
 					{
 						SqlDataReader r=SqlHelper.ExecuteReader(ConnectionString,"News_reader_byId",newsInfo.ID);
+						try
+						{
 						if (r.Read())
 						{
 							newsInfo.Title=r["n_title"].ToString();
@@ -43,7 +45,11 @@ namespace GarlaRel.WebCommon.NewsClass
 							newsInfo.Recommand=Convert.ToByte(r["n_recomm"]);
 							newsInfo.Auditing=Convert.ToByte(r["n_auditing"]);
 						}
+						}
+						finally
+						{
 						r.Close();
+						}
 					}
 					break;
 				case ExecuteMethod.Insert:

@@ -31,6 +31,8 @@ namespace GarlaRel.WebCommon.ProductClass
 					else
 					{
 						SqlDataReader r=SqlHelper.ExecuteReader(ConnectionString,"Product_reader_byId",productInfo.ID);
+						try
+						{
 						if (r.Read())
 						{
 							productInfo.Name=r["p_name"].ToString();
@@ -46,7 +48,11 @@ namespace GarlaRel.WebCommon.ProductClass
 							productInfo.Recommand=Convert.ToByte(r["p_recomm"]);
 							productInfo.Auditing=Convert.ToByte(r["p_auditing"]);
 						}
+						}
+						finally
+						{
 						r.Close();
+						}
 					}
 					break;
 				case ExecuteMethod.Insert:

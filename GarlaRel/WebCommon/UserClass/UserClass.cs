@@ -300,7 +300,7 @@ namespace GarlaRel.WebCommon.UserClass
 		{
 			errorInfo = "";
 			int userId = 0;
-			if(HttpContext.Current.Request.Cookies["login"]["uid"] != null)
+			if(HttpContext.Current.Request.Cookies["login"] != null && HttpContext.Current.Request.Cookies["login"]["uid"] != null)
 			{
 				userId = Convert.ToInt32( HttpContext.Current.Request.Cookies["login"]["uid"]);
 				if((int)SqlHelper.ExecuteScalar(ConnectionString,"users_update_pwd",

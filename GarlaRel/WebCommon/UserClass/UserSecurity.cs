@@ -147,7 +147,7 @@ namespace GarlaRel.WebCommon.UserClass
 						thisSql = thisUrl[thisUrl.Length-3];
 					break;
 			}
-			if(thisSql != "")
+			if(thisSql != "" && HttpContext.Current.Request.Cookies["login"] != null)
 			{
 				int roles = Convert.ToInt32( System.Web.Security.FormsAuthentication.Decrypt(HttpContext.Current.Request.Cookies["login"]["roles"]).UserData);
 				IsExists = (int)SqlHelper.ExecuteScalar(ConnectionString,"user_auditing",thisSql.ToLower(),roles);
