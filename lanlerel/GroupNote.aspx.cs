@@ -23,14 +23,14 @@ namespace lanlerel
                 
                 long Group_id;
                 if(Request.QueryString["NoteGroupID"]==null) Group_id = 1;
-                else Group_id = System.Convert.ToInt32(Request.QueryString["NoteGroupID"]);
+                else if(!long.TryParse(Request.QueryString["NoteGroupID"], out Group_id)) Group_id = 1;
 
                 logic.Note_Group_Info.GetInfo(Group_id);
                 Response.Write(lanlerel.Title.PrintTitle("心情日记-"+logic.Note_Group_Info.GroupName));
 
                 long CurrentPage;
                 if(Request.QueryString["Page"] == null)  CurrentPage=1;
-                else CurrentPage = Convert.ToInt32(Request.QueryString["Page"]);
+                else if(!long.TryParse(Request.QueryString["Page"], out CurrentPage)) CurrentPage = 1;
 
 
                 OneGroupNotesControl myOneGroupNotesControl = (OneGroupNotesControl) this.FindControl("Notes");

@@ -109,7 +109,7 @@ namespace lanlerel
         //确认注册
         private void Button2_Click(object sender, System.EventArgs e)
         {
-            if(!CheckDataNewLink()) return;
+            if(!Page.IsValid || !CheckDataNewLink()) return;
             
             if(logic.NewLink_Info.AddNewLink(txtName.Text,txtReadMe.Text,txtUrl.Text,
                 txtLogo.Text,System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtPwd.Text,"md5"),
@@ -207,7 +207,7 @@ namespace lanlerel
         private void Button4_Click(object sender, System.EventArgs e)
         {
             pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtModityPwd.Text,"md5");
-            if(!CheckDataModityLink())  return;
+            if(!Page.IsValid || !CheckDataModityLink())  return;
 
             string mypaswd="";
             if(txtModityPwd1.Text==""){mypaswd=pwd;} else mypaswd=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(txtModityPwd1.Text,"md5");

@@ -46,8 +46,8 @@ namespace lanlerel
 				long currPage=1;		//当前所在页
 				if(Request.QueryString["Page"]==null)
 					currPage=1;
-				else
-					currPage=Convert.ToInt64(Request.QueryString["Page"]);
+				else if(!long.TryParse(Request.QueryString["Page"],out currPage))
+					currPage=1;
 
 				//每页显示留言数
 				long pageCount;
@@ -58,7 +58,7 @@ namespace lanlerel
 				messageCount=Convert.ToInt64(logic.Message_Info.MessageTotal());
 				//消息总页数
 				long totalPage=messageCount/pageCount;
-				if(totalPage*pageCount<messageCount) 
+				if(totalPage*pageCount<messageCount || totalPage==0) 
 					totalPage++;
 
 				//当前页自适应
@@ -133,7 +133,8 @@ namespace lanlerel
 		{
 			
 			long page,totalPage,currPage;
-			page=Convert.ToInt64(txtPageCount.Text.Trim());
+			if(!long.TryParse(txtPageCount.Text.Trim(),out page))
+				return;
 			totalPage=Convert.ToInt64(lblCurrentPage.Text.Substring(lblCurrentPage.Text.IndexOf("/")+1));
 			currPage=Convert.ToInt64(lblCurrentPage.Text.Substring(0,lblCurrentPage.Text.IndexOf("/")));
 			if(page==currPage)

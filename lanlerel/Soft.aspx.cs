@@ -38,12 +38,12 @@ namespace lanlerel
 				}
 				else
 				{
-					MyPage=Convert.ToInt64(Request.QueryString["Page"]);				
+					if(!long.TryParse(Request.QueryString["Page"],out MyPage)) MyPage=1;
 				}
 				long MyPageCount=Convert.ToInt64( Public_Info.GetBody ("每页显示软件数"));
 				long SoftTotle=Convert.ToInt64(Soft_Info.SoftTotal ());
 				long MaxPage=SoftTotle/MyPageCount;
-				if (MaxPage*MyPageCount<SoftTotle)
+				if (MaxPage*MyPageCount<SoftTotle || MaxPage==0)
 				{
 					MaxPage+=1;
 				}
@@ -156,7 +156,8 @@ namespace lanlerel
 
 		private void btnGoToPage_Click(object sender, System.EventArgs e)
 		{
-			long MyPage =Convert.ToInt64(txtPageCount.Text.Trim() );
+			long MyPage;
+			if (!long.TryParse(txtPageCount.Text.Trim(),out MyPage)) return;
 			long MaxPage =Convert.ToInt64(lblCurrentPage.Text.Substring(lblCurrentPage.Text.IndexOf("/")+1) );
 			long CurrentPage= Convert.ToInt64(lblCurrentPage.Text.Substring(0,lblCurrentPage.Text.IndexOf("/")) );
 			if (MyPage==CurrentPage )

@@ -36,7 +36,7 @@ namespace lanlerel.UserControls
             long PageCount = System.Convert.ToInt32(logic.Public_Info.GetBody("每页显示日记数"));
             long NoteTotle = System.Convert.ToInt32(logic.Note_Info.GetGroupNoteTotal(id));
             long GroupPageCount = NoteTotle/PageCount;
-            if(GroupPageCount*PageCount<NoteTotle) GroupPageCount++;
+            if(GroupPageCount*PageCount<NoteTotle || GroupPageCount==0) GroupPageCount++;
             if(page>GroupPageCount) page = GroupPageCount;
             if(page<1) page = 1;
             //隐藏或显示链接                                                                    
@@ -191,7 +191,8 @@ namespace lanlerel.UserControls
 
         private void btnGoToPage_Click(object sender, System.EventArgs e)
         {
-            long page = System.Convert.ToInt64(txtPageCount.Text.Trim());
+            long page;
+            if(!long.TryParse(txtPageCount.Text.Trim(), out page)) return;
             long count = System.Convert.ToInt64(lblCurrentPage.Text.Substring(lblCurrentPage.Text.IndexOf("/")+1));
             long current = System.Convert.ToInt64(lblCurrentPage.Text.Substring(0,lblCurrentPage.Text.IndexOf("/")));
             if(page==current) return;

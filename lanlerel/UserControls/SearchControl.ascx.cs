@@ -62,7 +62,7 @@ namespace lanlerel.UserControls
         {
             //如果文本框中无内容，则不执行任何操作
             if (TextBox1.Text.Trim() == "") return;
-            Response.Redirect("Search.aspx?key=" + TextBox1.Text.Trim());
+            Response.Redirect("Search.aspx?key=" + Server.UrlEncode(TextBox1.Text.Trim()));
         }
         #endregion
     }

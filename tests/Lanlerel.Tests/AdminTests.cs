@@ -98,7 +98,7 @@ public class AdminTests
         await b.Get("admin/ManagePage/XinRiJi.aspx");
         Assert.Contains($"<option value=\"{group}\">", b.Html);
         await b.PostBack(F("txtName", title, "ddlGroup", group.ToString(), "content1", "<p>今天</p>"), "btnOK");
-        Assert.EndsWith("/RiJiGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加日记成功!');location.href='RiJiGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select Note_ID from Note_Info where Note_Title='{title}' and Note_Group_ID={group} and Note_Body='<p>今天</p>'");
 
         await List(b, "RiJiGuanLi.aspx", title);
@@ -121,8 +121,7 @@ public class AdminTests
         var b = await SignIn();
         await b.Get("admin/ManagePage/XinRiJiZu.aspx");
         await b.PostBack(F("txtName", name, "txtOrder", "3", "content1", "组说明"), "btnOK");
-        Assert.EndsWith("/RiJiZuGuanLi.aspx", b.Url.AbsolutePath);
-        Assert.Contains(name, b.Html);
+        Assert.Contains("alert('添加新组成功!');location.href='RiJiZuGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select Note_Group_ID from Note_Group_Info where Note_Group_Name='{name}' and Note_Group_ReadMe='组说明'");
 
         await List(b, "RiJiZuGuanLi.aspx", name);
@@ -151,7 +150,7 @@ public class AdminTests
         var b = await SignIn();
         await b.Get("admin/ManagePage/XinRuanJian.aspx");
         await b.PostBack(new Dictionary<string, string>(fields) { ["txtName"] = name }, "btnOK");
-        Assert.EndsWith("/RuanJianGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加软件成功!');location.href='RuanJianGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select Soft_ID from Soft_Info where Soft_Name='{name}'");
         Assert.Equal(expected, Q($"select {cols} from Soft_Info where Soft_ID={id}"));
 
@@ -173,7 +172,7 @@ public class AdminTests
         var b = await SignIn();
         await b.Get("admin/ManagePage/XinCaiDan.aspx");
         await b.PostBack(F("txtName", name, "txtUrl", "Soft.aspx", "txtOrder", "3"), "btnOK");
-        Assert.EndsWith("/CaiDanGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加新菜单成功!');location.href='CaiDanGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select Menu_ID from Menu_Info where Menu_Text='{name}' and Menu_Url='Soft.aspx'");
 
         await List(b, "CaiDanGuanLi.aspx", name);
@@ -196,18 +195,24 @@ public class AdminTests
         var b = await SignIn();
         Assert.EndsWith("/admin/main.aspx", await b.RedirectOf("admin/ManagePage/XiuGaiGuanLiYuanXinXi.aspx"));
         await b.Get("admin/ManagePage/XinGuanLiYuan.aspx");
+        await b.PostBack(F("txtUserName", user, "txtPwd1", "pw1", "txtPwd2", "pw9", "txtReadMe", "新管理员"), "btnOK");
+        Assert.Equal("0", Q($"select count(*) from Admin_Info where Admin_UserName='{user}'"));
         await b.PostBack(F("txtUserName", user, "txtPwd1", "pw1", "txtPwd2", "pw1", "txtReadMe", "新管理员"), "btnOK");
-        Assert.EndsWith("/GuanLiYuanGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加管理员成功!');location.href='GuanLiYuanGuanLi.aspx?PageNo=1'", b.Html);
 
         await List(b, "GuanLiYuanGuanLi.aspx", user);
         await b.PostBack(F(), Target(b.Html, user, "btnEdit"));
         Assert.Equal(user, Val(b.Html, "txtUserName"));
         await b.PostBack(F("txtReadMe", "改过"), "btnOK");
+        Assert.Contains("alert('修改管理员信息成功!');location.href='GuanLiYuanGuanLi.aspx?PageNo=1'", b.Html);
         Assert.Equal("改过", Q($"select Admin_ReadMe from Admin_Info where Admin_UserName='{user}'"));
         Assert.EndsWith("/Default.htm", (await SignIn(user, "pw1")).Url.AbsolutePath);
 
         await List(b, "GuanLiYuanGuanLi.aspx", user);
         await b.PostBack(F(), Target(b.Html, user, "btnEdit"));
+        string password = Q($"select Admin_Password from Admin_Info where Admin_UserName='{user}'");
+        await b.PostBack(F("txtPwd1", "pw2", "txtPwd2", "pw8"), "btnOK");
+        Assert.Equal(password, Q($"select Admin_Password from Admin_Info where Admin_UserName='{user}'"));
         await b.PostBack(F("txtPwd1", "pw2", "txtPwd2", "pw2"), "btnOK");
         Assert.EndsWith("/Default.htm", (await SignIn(user, "pw2")).Url.AbsolutePath);
         Assert.EndsWith("/login.aspx", (await SignIn(user, "pw1")).Url.AbsolutePath);
@@ -224,7 +229,7 @@ public class AdminTests
         var b = await SignIn();
         await b.Get("admin/ManagePage/XinJianLi.aspx");
         await b.PostBack(F("txtName", name, "txtOrder", "2", "content1", "<i>内容</i>"), "btnOK");
-        Assert.EndsWith("/JianLiGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加新简历项成功!');location.href='JianLiGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select Author_ID from Author_Info where Author_Text='{name}' and Author_Body='<i>内容</i>'");
 
         await List(b, "JianLiGuanLi.aspx", name);
@@ -235,6 +240,8 @@ public class AdminTests
 
         await b.Get("JianLi.aspx");
         Assert.Contains($"{name}:</TD><TD><i>内容</i>", b.Html);
+        await b.Get("admin/ManagePage/XinJianLi.aspx?id=999999");
+        Assert.Equal(HttpStatusCode.OK, b.Status);
         site.Sql($"delete from Author_Info where Author_ID={id}");
     }
 
@@ -248,7 +255,7 @@ public class AdminTests
         Assert.Contains("alert('密码不能为空!')", b.Html);
         Assert.Equal("0", Q($"select count(*) from Link_Info where Link_Text='{name}'"));
         await b.PostBack(F("txtPwd", "lp"), "btnOK");
-        Assert.EndsWith("/LianJieGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加链接成功!');location.href='LianJieGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select Link_ID from Link_Info where Link_Text='{name}' and Link_Password='lp' and Link_IsLogo=0");
 
         await List(b, "LianJieGuanLi.aspx", name);
@@ -265,26 +272,33 @@ public class AdminTests
     [Fact]
     public async Task LinkApplications_AcceptInsertsOrUpdates_RejectRemoves()
     {
-        string fresh = New("申请"), existing = New("已有"), rejected = New("拒绝");
-        site.Sql($"insert into Link_Info(Link_Text,Link_Url,Link_Password,Link_IsLogo) values('{existing}','http://old.example/','old',0)");
-        foreach (var n in new[] { fresh, existing, rejected })
+        string fresh = New("申请"), existing = New("已有"), rejected = New("拒绝"), failing = New("failing");
+        site.Sql($"insert into Link_Info(Link_Text,Link_Url,Link_Password,Link_IsLogo) values('{existing}','http://old.example/','old',0),('{failing}','http://old.example/','old',0)");
+        foreach (var n in new[] { fresh, existing, rejected, failing })
             site.Sql("insert into NewLink_Info(NewLink_Text,NewLink_Url,NewLink_Logo,NewLink_ReadMe,NewLink_Email,NewLink_QQ,NewLink_Password) " +
-                $"values('{n}','http://{n}.example/','http://{n}.example/l.gif','读我{n}','m@{n}.example','777','pw{n}')");
+                $"values('{n}','http://{n}.example/','{(n == fresh ? "" : $"http://{n}.example/l.gif")}','读我{n}','m@{n}.example','{(n == fresh ? "" : "777")}','pw{n}')");
         const string cols = "Link_Url||'|'||Link_Logo||'|'||Link_ReadMe||'|'||Link_Email||'|'||Link_QQ||'|'||Link_Password||'|'||Link_IsLogo";
         var b = await SignIn();
         foreach (var n in new[] { fresh, existing })
         {
             await List(b, "ZiZhuLianJieGuanLi.aspx", n);
             await b.PostBack(F(), Target(b.Html, n, "btnAccept"));
-            Assert.Equal($"http://{n}.example/|http://{n}.example/l.gif|读我{n}|m@{n}.example|777|pw{n}|0", Q($"select {cols} from Link_Info where Link_Text='{n}'"));
+            Assert.Equal(n == fresh ? $"http://{n}.example/||读我{n}|m@{n}.example||pw{n}|0" : $"http://{n}.example/|http://{n}.example/l.gif|读我{n}|m@{n}.example|777|pw{n}|0",
+                Q($"select {cols} from Link_Info where Link_Text='{n}'"));
             Assert.Equal("1", Q($"select count(*) from Link_Info where Link_Text='{n}'"));
             Assert.Equal("0", Q($"select count(*) from NewLink_Info where NewLink_Text='{n}'"));
         }
+        // A link the database refuses to update: its application stays
+        site.Sql($"create trigger {failing} before update on Link_Info when NEW.Link_Text='{failing}' begin select raise(abort,'refused'); end");
+        await List(b, "ZiZhuLianJieGuanLi.aspx", failing);
+        await b.PostBack(F(), Target(b.Html, failing, "btnAccept"));
+        Assert.Equal("1|http://old.example/", Q($"select (select count(*) from NewLink_Info where NewLink_Text='{failing}')||'|'||Link_Url from Link_Info where Link_Text='{failing}'"));
         await List(b, "ZiZhuLianJieGuanLi.aspx", rejected);
         await b.PostBack(F(), Target(b.Html, rejected, "btnDel"));
         Assert.Equal("0", Q($"select count(*) from NewLink_Info where NewLink_Text='{rejected}'"));
         Assert.Equal("0", Q($"select count(*) from Link_Info where Link_Text='{rejected}'"));
-        site.Sql($"delete from Link_Info where Link_Text in ('{fresh}','{existing}')");
+        site.Sql($"delete from Link_Info where Link_Text in ('{fresh}','{existing}','{failing}')");
+        site.Sql($"delete from NewLink_Info where NewLink_Text='{failing}'");
     }
 
     [Fact]
@@ -319,7 +333,7 @@ public class AdminTests
         var b = await SignIn();
         await b.Get("admin/ManagePage/BanMianXiuGai.aspx");
         await b.PostBack(F("txtName", name, "lstAlign", "Right", "txtOrder", "1", "content1", body), "btnOK");
-        Assert.EndsWith("/BanMianGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加新版面成功!');location.href='BanMianGuanLi.aspx?PageNo=1'", b.Html);
         await b.Get("index.aspx");
         Assert.True(b.Html.IndexOf(body) > b.Html.IndexOf("id=\"tblRight\""));
 
@@ -343,7 +357,7 @@ public class AdminTests
         var b = await SignIn();
         await b.Get("admin/ManagePage/XinZiDiYiYe.aspx");
         await b.PostBack(F("txtName", title, "content1", "<u>页内容</u>"), "btnOK");
-        Assert.EndsWith("/ZiDiYiYeGuanLi.aspx", b.Url.AbsolutePath);
+        Assert.Contains("alert('添加日记成功!');location.href='ZiDiYiYeGuanLi.aspx?PageNo=1'", b.Html);
         string id = Q($"select UserPage_ID from UserPage_Info where UserPage_Title='{title}'");
 
         await List(b, "ZiDiYiYeGuanLi.aspx", title);

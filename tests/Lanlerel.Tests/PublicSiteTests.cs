@@ -72,6 +72,14 @@ public class PublicSiteTests
     [Fact]
     public async Task Guestbook_pages_posts_keeps_private_messages_out_and_clears()
     {
+        Insert("update Message_Info set Message_IsShow=Message_IsShow+10");
+        var empty = site.NewBrowser();
+        await empty.Get("Message.aspx");
+        Insert("update Message_Info set Message_IsShow=Message_IsShow-10");
+        Assert.Equal("1/1", empty.TextOf("lblCurrentPage"));
+        Assert.DoesNotContain("btnNext", empty.Html);
+        Assert.DoesNotContain("Message.aspx?Page=2", empty.Html);
+
         for (int i = 0; i <= 10; i++)
             Insert($"insert into Message_Info(Message_Author,Message_Body,Message_IsShow,Message_Date) values ('old','old-{i:00}',1,'1990-01-01 00:00:{i:00}')");
         var b = site.NewBrowser();
@@ -88,6 +96,10 @@ public class PublicSiteTests
         Assert.Equal($"2/{pages}", b.TextOf("lblCurrentPage"));
         await b.PostBack(F("txtPageCount", pages.ToString(), "btnGoToPage", "GO"));
         Assert.Contains("old-00", b.TextOf("lblMessages"));
+        await b.PostBack(F("txtPageCount", "abc", "btnGoToPage", "GO"));
+        Assert.Equal($"{pages}/{pages}", b.TextOf("lblCurrentPage"));
+        await b.Get("Message.aspx?Page=x");
+        Assert.Equal($"1/{pages}", b.TextOf("lblCurrentPage"));
 
         string shown = New("public <message> "), hidden = New("private message ");
         await b.Get("Message.aspx");
@@ -126,6 +138,16 @@ public class PublicSiteTests
         await b.PostBack(Click("Notes$btnNext"));
         Assert.Equal("2/2", b.TextOf("Notes_lblCurrentPage"));
         Assert.Contains($"{group}-00", b.TextOf("Notes_lblNotes"));
+        await b.PostBack(F("Notes$txtPageCount", "abc", "Notes$btnGoToPage", "GO"));
+        Assert.Equal("2/2", b.TextOf("Notes_lblCurrentPage"));
+        await b.Get($"GroupNote.aspx?NoteGroupID={g}&Page=x");
+        Assert.Equal("1/2", b.TextOf("Notes_lblCurrentPage"));
+        await b.Get("GroupNote.aspx?NoteGroupID=x");
+        Assert.Equal(HttpStatusCode.OK, b.Status);
+        long empty = Insert($"insert into Note_Group_Info(Note_Group_Name,Note_Group_ReadMe,Note_Group_Orders) values ('{New("G")}','',1)");
+        await b.Get($"GroupNote.aspx?NoteGroupID={empty}");
+        Assert.Equal("1/1", b.TextOf("Notes_lblCurrentPage"));
+        Assert.DoesNotContain("Page=2", b.Html);
 
         await b.Get($"OneNote.aspx?NoteID={id}");
         Assert.Equal($"{group}-10 <10>", b.TextOf("lblTitle"));
@@ -154,6 +176,11 @@ public class PublicSiteTests
         Assert.Contains($"{name}-00", b.TextOf("SoftHotControl1_lblHot"));
         await b.PostBack(Click("btnLast"));
         Assert.Contains($"<a href='OneSoft.aspx?softID={id}'>{name}-00 &lt;0&gt;</a>", b.Html);
+        string last = b.TextOf("lblCurrentPage");
+        await b.PostBack(F("txtPageCount", "abc", "btnGoToPage", "GO"));
+        Assert.Equal(last, b.TextOf("lblCurrentPage"));
+        await b.Get("Soft.aspx?Page=x");
+        Assert.StartsWith("1/", b.TextOf("lblCurrentPage"));
 
         await b.Get($"OneSoft.aspx?SoftID={id}");
         Assert.Equal($"{name}-00 <0>", b.TextOf("lblSoftName"));
@@ -171,13 +198,14 @@ public class PublicSiteTests
     [Fact]
     public async Task Search_finds_notes_and_software_from_the_home_page_box_and_says_when_nothing_is_found()
     {
-        string key = New("key");
+        string key = New("key") + "+&#中";
         Insert($"insert into Note_Info(Note_Title,Note_Body,Note_Group_ID) values ('note {key} <n>','b',0)");
         Insert($"insert into Soft_Info(Soft_Name) values ('soft {key} <s>')");
         var b = site.NewBrowser();
         await b.Get("index.aspx");
         await b.PostBack(Click("SearchControl1$ImageButton1", "SearchControl1$TextBox1", key));
-        Assert.EndsWith($"Search.aspx?key={key}", b.Url.ToString());
+        Assert.Contains("/Search.aspx?key=", b.Url.ToString());
+        Assert.Equal(key, Value(b.Html, "TextBox1"));
         Assert.Contains($"note {key} <n>", b.TextOf("lblSearchResult"));
         Assert.Contains($"soft {key} <s>", b.TextOf("lblSearchResult"));
         Assert.Contains("<a href='OneSoft.aspx?softID=", b.Html);
@@ -219,6 +247,13 @@ public class PublicSiteTests
         b = await LinkForm("Button5", "Button4", F("txtModityName", old, "txtModityPwd", "oldpass", "txtModityUrl", "http://new.example/"));
         Assert.Contains("数据修改成功", b.TextOf("lblResult"));
         Assert.Equal($"http://new.example/|{Md5("oldpass")}|o@b.example", Q($"select NewLink_Url||'|'||NewLink_Password||'|'||NewLink_Email from NewLink_Info where NewLink_Text='{old.Replace("'", "‘")}'"));
+
+        // Fields that the page's validators refuse are not stored
+        string invalid = New("invalid");
+        await LinkForm("Button1", "Button2", F("txtName", invalid, "txtReadMe", "r", "txtUrl", "http://a.example/", "txtLogo", "",
+            "txtPwd", "secret1", "txtPwd2", "secret1", "txtEmail", "not-an-email", "txtQQ", ""));
+        await LinkForm("Button5", "Button4", F("txtModityName", old, "txtModityPwd", "oldpass", "txtModityPwd1", "newpass1", "txtModityPwd2", "other12"));
+        Assert.Equal("0|1", Q($"select (select count(*) from NewLink_Info where NewLink_Text='{invalid}')||'|'||count(*) from NewLink_Info where NewLink_Text='{old.Replace("'", "‘")}'"));
 
         Insert($"insert into Link_Info(Link_Text,Link_Url,Link_ReadMe,Link_Logo,Link_IsLogo) values ('{text}','http://t.example/','t','',0),('{logo}','http://l.example/','l','images/{logo}.gif',1)");
         var home = site.NewBrowser();

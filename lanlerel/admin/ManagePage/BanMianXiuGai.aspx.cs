@@ -70,7 +70,8 @@ namespace lanlerel.admin.ManagePage
 			else
 			{
 				logic.Board_Info.insert(this.txtName.Text.Trim(),this.content1.Value,this.txtOrder.Text.Trim(),lstAlign.Value.Trim());
-				this.Response.Write("<script language=javascript>alert('添加新版面成功!');</script>");
+				this.Response.Write("<script language=javascript>alert('添加新版面成功!');location.href='BanMianGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 			}	
 			Response.Redirect("BanMianGuanLi.aspx?PageNo=1");
 		}

@@ -71,7 +71,8 @@ namespace lanlerel.admin.ManagePage
 			else
 			{
 				Menu_Info.insert(txtName.Text.Trim(),txtUrl.Text.Trim(),txtOrder.Text.Trim());
-				Response.Write("<script language=javascript>alert('添加新菜单成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加新菜单成功!');location.href='CaiDanGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 			}
 			Response.Redirect("CaiDanGuanLi.aspx?PageNo=1");
 		}

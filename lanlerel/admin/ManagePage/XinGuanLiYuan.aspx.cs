@@ -52,9 +52,10 @@ namespace lanlerel.admin.ManagePage
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			Admin_Info.NewAdmin(txtUserName.Text.Trim(),FormsAuthentication.HashPasswordForStoringInConfigFile(txtPwd1.Text,"md5"),txtReadMe.Text.Trim());
-			Response.Write("<script language=javascript>alert('添加管理员成功!');</script>");
-			Response.Redirect("GuanLiYuanGuanLi.aspx?PageNo=1");
+			Response.Write("<script language=javascript>alert('添加管理员成功!');location.href='GuanLiYuanGuanLi.aspx?PageNo=1';</script>");
+			Response.End();
 		}
 	}
 }

@@ -71,7 +71,8 @@ namespace lanlerel.admin.ManagePage
 			else
 			{
 				JianLi_Info.insert(txtName.Text.Trim(),content1.Value,txtOrder.Text.Trim());
-				Response.Write("<script language=javascript>alert('添加新简历项成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加新简历项成功!');location.href='JianLiGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 			}
 			Response.Redirect("JianLiGuanLi.aspx?PageNo=1");
 		}

@@ -103,7 +103,8 @@ namespace lanlerel.admin.ManagePage
 				}
 				Link_Info.insert(txtName.Text.Trim(),txtReadMe.Text.Trim(),txtUrl.Text.Trim(),
 					txtLogo.Text.Trim(),txtPwd.Text,txtEmail.Text.Trim(),txtQQ.Text.Trim(),Islogo);
-				Response.Write("<script language=javascript>alert('添加链接成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加链接成功!');location.href='LianJieGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 			}
 			Response.Redirect("LianJieGuanLi.aspx?PageNo=1");
 		}

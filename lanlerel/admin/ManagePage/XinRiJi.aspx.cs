@@ -78,7 +78,8 @@ namespace lanlerel.admin.ManagePage
 			{
 				Note_Info.insert(this.txtName.Text.Trim ()
 					,this.content1.Value,ddlGroup.SelectedValue);
-				Response.Write("<script language=javascript>alert('添加日记成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加日记成功!');location.href='RiJiGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 
 			}
 			Response.Redirect ("RiJiGuanLi.aspx?PageNo=1");

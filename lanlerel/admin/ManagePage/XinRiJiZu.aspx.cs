@@ -70,7 +70,8 @@ namespace lanlerel.admin.ManagePage
 			{
 				Note_Group_Info.insert(this.txtName.Text.Trim ()
 					,this.content1.Value,this.txtOrder.Text.Trim ());
-				Response.Write("<script language=javascript>alert('添加新组成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加新组成功!');location.href='RiJiZuGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 			}
 			Response.Redirect ("RiJiZuGuanLi.aspx?PageNo=1");
 			

@@ -96,7 +96,8 @@ namespace lanlerel.admin.ManagePage
 					,this.txtVersion.Text.Trim (),this.txtUrl1.Text.Trim (),this.txtUrl2.Text.Trim ()
 					,this.txtUrl3.Text.Trim (),this.txtSize.Text.Trim (),this.txtAuthor.Text.Trim ()
 					,this.txtEmail.Text.Trim (),this.txtImage.Text.Trim (),this.content1 .Value);
-				Response.Write("<script language=javascript>alert('添加软件成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加软件成功!');location.href='RuanJianGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 
 			}
 			Response.Redirect ("RuanJianGuanLi.aspx?PageNo=1");

@@ -69,7 +69,8 @@ namespace lanlerel.admin.ManagePage
 			{
 				UserPage_Info.insert(this.txtName.Text.Trim ()
 					,this.content1.Value);
-				Response.Write("<script language=javascript>alert('添加日记成功!');</script>");
+				Response.Write("<script language=javascript>alert('添加日记成功!');location.href='ZiDiYiYeGuanLi.aspx?PageNo=1';</script>");
+				Response.End();
 
 			}
 			Response.Redirect ("ZiDiYiYeGuanLi.aspx?PageNo=1");

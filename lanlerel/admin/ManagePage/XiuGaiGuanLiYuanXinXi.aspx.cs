@@ -62,6 +62,7 @@ namespace lanlerel.admin.ManagePage
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			String password;
 			if (this.txtPwd1.Text=="")
 			{
@@ -72,8 +73,8 @@ namespace lanlerel.admin.ManagePage
 				password=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile (this.txtPwd1.Text, "md5");
 			}
 			logic.Admin_Info.Update(this.ViewState["id"].ToString(),txtUserName.Text.Trim(),password,txtReadMe.Text.Trim());
-			Response.Write("<script language=javascript>alert('修改管理员信息成功!');</script>");
-			Response.Redirect("GuanLiYuanGuanLi.aspx?PageNo=1");
+			Response.Write("<script language=javascript>alert('修改管理员信息成功!');location.href='GuanLiYuanGuanLi.aspx?PageNo=1';</script>");
+			Response.End();
 		}
 	}
 }

@@ -67,26 +67,28 @@ namespace lanlerel.admin.ManagePage
 		{
 			String name=e.Item.Cells[0].Text;
 			String href=e.Item.Cells[1].Text;
-			String logoUrl=e.Item.Cells[2].Text;
+			String logoUrl=e.Item.Cells[2].Text.Replace("&nbsp;","");
 			String readme=e.Item.Cells[3].Text;
 			String email=e.Item.Cells[4].Text;
-			String qq=e.Item.Cells[5].Text;
+			String qq=e.Item.Cells[5].Text.Replace("&nbsp;","");
 			String password=e.Item.Cells[8].Text;
 
 			String id=logic.Link_Info.GetID(name);
+			bool saved;
 			try
 			{
 				Convert.ToInt64(id);
 				//修改
-				logic.Link_Info.Update(id,name,password,logoUrl,readme,href,email,qq,"0");
+				saved=logic.Link_Info.Update(id,name,password,logoUrl,readme,href,email,qq,"0");
 			}
 			catch
 			{
 				//添加
-				logic.Link_Info.insert(name,readme,href,logoUrl,password,email,qq,"0");		
+				saved=logic.Link_Info.insert(name,readme,href,logoUrl,password,email,qq,"0");		
 			}
 			//删除
-			logic.NewLink_Info.delete(name);
+			if(saved)
+				logic.NewLink_Info.delete(name);
 			this.DataListBind ();
 		}
 
